@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Melmevan.SHDLC;
+using SFC5xxx = Melmevan.SHDLC.SFC5xxx;
 
 namespace SFC5xxx_GuiComponents
 {

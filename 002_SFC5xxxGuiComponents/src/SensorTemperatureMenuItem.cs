@@ -8,10 +8,10 @@ namespace SFC5xxx_GuiComponents
     {
         public SensorTemperatureMenuItem(AppEventNotifier aAppEventNotifier, DeviceConnector aConnector, MainForm aMainForm)
             : base(aAppEventNotifier         : aAppEventNotifier,
-                   aConnector                : aConnector,
-                   aText                     : "Sensor Temperature",
+                   xDeviceConnector          : aConnector,
+                   aItemName                 : "Sensor Temperature",
                    aToolTipText              : "Displays the sensor chip temperature.",
-                   aImage                    : null,
+                   aIcon                     : null,
                    aMainForm                 : aMainForm)
         {
         }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Melmevan.SHDLC;
 using Melmevan.SHDLC.SFC5xxx;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace SFC5xxx_GuiComponents
 {

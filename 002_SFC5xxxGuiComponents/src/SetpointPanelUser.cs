@@ -74,10 +74,10 @@ namespace SFC5xxx_GuiComponents
 
             // Every source that can reach the lookup in ReadFromDevice needs a key here, or the
             // indexer throws KeyNotFoundException. A null value means that source has no
-            // configuration sub-panel and the area stays empty. AnalogInput is served by the
-            // SetpointConfigDigital panel.
+            // configuration sub-panel and the area stays empty. The digital (SHDLC) source is
+            // served by the SetpointConfigDigital panel.
             _SetpointConfigPanels = new Dictionary<Melmevan.SHDLC.SFC5xxx.SetpointSource, SetpointConfig>();
-            _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.AnalogInput, new SetpointConfigDigital(aAppEventNotifier, aConnector, aSignalBufferConfiguration));
+            _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.Shdlc, new SetpointConfigDigital(aAppEventNotifier, aConnector, aSignalBufferConfiguration));
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.FunctionGenerator, new SetpointConfigGenerator(aAppEventNotifier, aConnector, aSignalBufferConfiguration));
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.PWM, null);
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.PWMFilt, null);
