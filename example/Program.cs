@@ -43,21 +43,24 @@ namespace SFC5xxxExample
             AdvancedSettingsAndToolsMenuItem tools = new AdvancedSettingsAndToolsMenuItem(notifier, connector);
             form.AddMenuItem("Device", tools);
             tools.DropDownItems.Add(new AdvancedValveControlMenuItem(notifier, connector, form));
+            tools.DropDownItems.Add(new UserDefinedMediumUnitMenuItem(notifier, connector, signals));
 
-            form.AddTabPage("Signals", 2, 2);
+            form.AddTabPage("Signals", 2, 3);
             form.AddPanel("Signals", 0, 0, 1, new SignalDisplayRunControl(notifier, connector, signals));
             form.AddPanel("Signals", 0, 1, 1, new SignalBufferConfigUser(notifier, connector, signals));
-            form.AddPanel("Signals", 1, 0, 2, new SetpointPanelUser(notifier, connector, signals,
+            form.AddPanel("Signals", 1, 0, 1, new ScalingControl(notifier, connector, signals));
+            form.AddPanel("Signals", 2, 0, 2, new SetpointPanelUser(notifier, connector, signals,
                 new[] { SetpointSource.Shdlc, SetpointSource.FunctionGenerator, SetpointSource.PWM, SetpointSource.PWMFilt },
                 SetpointPanelUser.SelectionMode.VolatileSelect));
 
             form.AddTabPage("Calibration", 1, 1);
             form.AddPanel("Calibration", 0, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
 
-            form.AddTabPage("Communication", 1, 3);
+            form.AddTabPage("Communication", 1, 4);
             form.AddPanel("Communication", 0, 0, 1, new ShdlcAndAddressConfigPanel(notifier, connector));
             form.AddPanel("Communication", 1, 0, 1, new DeviceNetMacIdBaudratePanel(notifier, connector));
             form.AddPanel("Communication", 2, 0, 1, new DeviceNetInputOutputAssemblies(notifier, connector));
+            form.AddPanel("Communication", 3, 0, 1, new DeviceNetFlowUnit(notifier, connector, signals));
             return form;
         }
     }
