@@ -130,13 +130,17 @@ namespace SFC5xxxGuiComponents.Tests
 
         private void AnswerOpenDialogs()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_Seen.Contains(f)).ToList())
+            List<Form> open;
+            try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_Seen.Contains(f)).ToList(); }
+            catch (InvalidOperationException) { return; } // a form opened on another thread meanwhile: next tick
+            foreach (Form form in open)
             {
                 _Seen.Add(form);
                 Action<Form> handler;
                 if (_Handlers.TryGetValue(form.GetType(), out handler))
                 {
-                    handler(form);
+                    // Run outside this tick, so the timer keeps answering what the handler opens.
+                    form.BeginInvoke(new Action(() => handler(form)));
                     continue;
                 }
                 if (form.GetType().DeclaringType == typeof(MessageBox))
@@ -148,7 +152,8 @@ namespace SFC5xxxGuiComponents.Tests
                 {
                     Messages.Add(form.GetType().Name);
                 }
-                form.DialogResult = Answer;
+                // A message box may also open on a worker thread: answer it on its own thread.
+                form.BeginInvoke(new Action(() => form.DialogResult = Answer));
             }
         }
 
