@@ -45,13 +45,14 @@ namespace SFC5xxxExample
             tools.DropDownItems.Add(new AdvancedValveControlMenuItem(notifier, connector, form));
             tools.DropDownItems.Add(new UserDefinedMediumUnitMenuItem(notifier, connector, signals));
 
-            form.AddTabPage("Signals", 2, 3);
+            form.AddTabPage("Signals", 2, 4);
             form.AddPanel("Signals", 0, 0, 1, new SignalDisplayRunControl(notifier, connector, signals));
             form.AddPanel("Signals", 0, 1, 1, new SignalBufferConfigUser(notifier, connector, signals));
             form.AddPanel("Signals", 1, 0, 1, new ScalingControl(notifier, connector, signals));
             form.AddPanel("Signals", 2, 0, 2, new SetpointPanelUser(notifier, connector, signals,
                 new[] { SetpointSource.Shdlc, SetpointSource.FunctionGenerator, SetpointSource.PWM, SetpointSource.PWMFilt },
                 SetpointPanelUser.SelectionMode.VolatileSelect));
+            form.AddPanel("Signals", 3, 0, 2, new SignalDisplayDefault(notifier, connector, signals, form));
 
             form.AddTabPage("Calibration", 1, 1);
             form.AddPanel("Calibration", 0, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
