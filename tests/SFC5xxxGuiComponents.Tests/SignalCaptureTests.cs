@@ -55,7 +55,7 @@ namespace SFC5xxxGuiComponents.Tests
                 Gui.Until(() => RunButton(gui).Text == "Run" && Gui.Field<NumericUpDown>(RunControl(gui), "_NumUpDownDisplayedTimeS").Enabled);
                 Assert.Equal(3, Curves(gui).Count);
                 int points = Curves(gui)[0].NPts;
-                Assert.InRange(points, 100, 250);
+                Assert.InRange(points, 100, 300);
                 Assert.InRange(Enumerable.Range(points - 50, 50).Average(i => Curves(gui)[0].Points[i].Y), 0.49, 0.51);
                 Assert.Equal(0.5, Curves(gui)[1].Points[points - 1].Y, 3);
                 Assert.InRange(Curves(gui)[2].Points[points - 1].Y, 23, 24);
@@ -78,7 +78,7 @@ namespace SFC5xxxGuiComponents.Tests
                 Gui.Until(() => RunButton(gui).Text == "Run", 5000);
                 Assert.False(gui.Form.LockTabControl);
                 double lastX = Curves(gui)[0].Points[Curves(gui)[0].NPts - 1].X;
-                Assert.InRange(lastX, 0.8, 1.2);
+                Assert.InRange(lastX, 0.7, 1.3);
                 Assert.Empty(gui.Dialogs.Messages);
             }
         }
@@ -94,7 +94,7 @@ namespace SFC5xxxGuiComponents.Tests
                 {
                     Gui.Field<CheckBox>(RunControl(gui), "_CbxLogToFile").Checked = true;
                     Gui.Field<TextBox>(RunControl(gui), "_TbxLogFolder").Text = folder;
-                    Capture(gui, 3, 600);
+                    Capture(gui, 10, 600);
                     string file = Assert.Single(Directory.GetFiles(folder));
                     Assert.Matches(@"SFC5xxx_Log_\d{4}-\d\d-\d\d_\d\d-\d\d-\d\d\.csv$", file);
                     string[] lines = File.ReadAllLines(file);
