@@ -40,9 +40,15 @@ namespace SFC5xxxExample
             form.AddMenuItem("Device", new DeviceResetMenuItem(notifier, connector));
             form.AddMenuItem("Device", new FactoryResetMenuItem(notifier, connector));
             form.AddMenuItem("Device", new FirmwareUpdateMenuItem(notifier, connector));
+            form.AddMenuItem("Device", new GetErrorStateMenuItem(notifier, connector));
             AdvancedSettingsAndToolsMenuItem tools = new AdvancedSettingsAndToolsMenuItem(notifier, connector);
             form.AddMenuItem("Device", tools);
             tools.DropDownItems.Add(new AdvancedValveControlMenuItem(notifier, connector, form));
+            tools.DropDownItems.Add(new ControllerConfigMenuItem(notifier, connector, form));
+            tools.DropDownItems.Add(new ControllerUserGainMenuItem(notifier, connector));
+            tools.DropDownItems.Add(new GasParameterConfigMenuItem(notifier, connector));
+            tools.DropDownItems.Add(new GasRecognitionMenuItem(notifier, connector, form));
+            tools.DropDownItems.Add(new SensorTemperatureMenuItem(notifier, connector, form));
             tools.DropDownItems.Add(new UserDefinedMediumUnitMenuItem(notifier, connector, signals));
 
             form.AddTabPage("Signals", 2, 3);

@@ -91,6 +91,24 @@ namespace Melmevan.SHDLC.SFC5xxx
 
     public enum ValveSource { FlowController, ForceCloseValve, ForceOpenValve, HoldValveVoltage, UserDefinedValue }
 
+    public enum ControllerType
+    {
+        [Description("PID Controller")] PidController,
+        [Description("Adaptive PID Controller")] AdaptivePidController,
+    }
+
+    /// <summary>
+    /// The error flags the device reports; None while no flag is set.
+    /// </summary>
+    [Flags]
+    public enum DeviceErrorState
+    {
+        [Description("No error")] None = 0,
+        [Description("No calibration is running.")] NoCalibrationRunning = 1,
+        [Description("The valve is not in flow controller mode.")] ValveNotInFlowControllerMode = 2,
+        [Description("The setpoint is not reached.")] SetpointNotReached = 4,
+    }
+
     public enum FlowLinearizationType { none = 0, INACTIVE = none, linearized = 1, USER_DEFINED_LUT_ENABLED = linearized }
 
     public enum DeviceNetBaudRates

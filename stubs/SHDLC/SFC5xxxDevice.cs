@@ -62,6 +62,16 @@ namespace Melmevan.SHDLC.SFC5xxx
                 return record == null ? new CalibInfo() : record.Info.Copy();
             });
         }
+
+        /// <summary>The thermal conductivity reference of a flash location in mW/(m*K); 0 = none.</summary>
+        public float GetFlashThermalConductReference(uint aFlashLocation)
+        {
+            return Controller.Read(d =>
+            {
+                CalibRecord record = d.FlashLocation(aFlashLocation);
+                return record == null ? 0 : record.ThermalConductReference;
+            });
+        }
     }
 
     /// <summary>
@@ -190,6 +200,27 @@ namespace Melmevan.SHDLC.SFC5xxx
                 Controller.Write(d => d.ValveUserDefinedValue = value);
             }
         }
+
+        /// <summary>The factor on the flow controller's gain; 1 = as delivered.</summary>
+        public float ControllerUserGain
+        {
+            get { return Controller.Read(d => d.Stored.ControllerUserGain); }
+            set { Controller.Write(d => d.Stored.ControllerUserGain = value); }
+        }
+
+        public ControllerType ControllerType
+        {
+            get { return Controller.Read(d => d.Stored.ControllerType); }
+            set { Controller.Write(d => d.Stored.ControllerType = value); }
+        }
+
+        public DeviceErrorState ErrorState { get { return Controller.Read(d => d.ErrorState()); } }
+
+        /// <summary>The sensor chip temperature in °C, as channel 2 of the signal buffer samples it.</summary>
+        public float SensorTemperature { get { return Controller.Read(d => d.SensorTemperature()); } }
+
+        /// <summary>Measures the heat conductivity of the gas in the line in mW/(m*K).</summary>
+        public float MeasureThermalConductivity() { return Controller.Read(d => d.ThermalConductivity()); }
 
         public ValveAmplifierConfig ValveAmplifierConfiguration
         {

@@ -103,6 +103,8 @@ namespace Melmevan.SHDLC.SFC5xxx
         public byte DeviceNetPolledIoConsAssembly = 7;
         public byte DeviceNetPolledIoProdAssembly = 2;
         public int LinkedFlashLocation = 0;
+        public float ControllerUserGain = 1;
+        public ControllerType ControllerType = ControllerType.PidController;
         public CalibRecord[] Flash = new CalibRecord[SimulatedController.NumberOfFlashLocations];
 
         public StoredSettings()
@@ -141,6 +143,7 @@ namespace Melmevan.SHDLC.SFC5xxx
         private const double OpenValveFlow = 1.3;
         private const double PlantTimeConstantMs = 15;
         private const double ControllerGainPerMs = 0.02;
+        private const double SetpointTolerance = 0.02;
 
         private static readonly Dictionary<string, SimulatedController> _Devices = new Dictionary<string, SimulatedController>(StringComparer.OrdinalIgnoreCase);
 
@@ -406,7 +409,7 @@ namespace Melmevan.SHDLC.SFC5xxx
             switch (Valve)
             {
                 case ValveSource.FlowController:
-                    _ValvePosition = ActiveCalibration < 0 ? 0 : _ValvePosition + ControllerGainPerMs * (setpoint - measured);
+                    _ValvePosition = ActiveCalibration < 0 ? 0 : _ValvePosition + ControllerGainPerMs * Stored.ControllerUserGain * (setpoint - measured);
                     break;
                 case ValveSource.ForceCloseValve: _ValvePosition = 0; break;
                 case ValveSource.ForceOpenValve: _ValvePosition = 1; break;
@@ -419,9 +422,37 @@ namespace Melmevan.SHDLC.SFC5xxx
             if (--_SampleCountdown > 0) { return; }
             _SampleCountdown = Stored.SlowdownFactor;
             float flow = (float)(measured + 0.001 * Gaussian());
-            float temperature = (float)(23.5 + 0.3 * Math.Sin(2 * Math.PI * _SimMs / 120000.0) + 0.02 * Gaussian());
-            Enqueue(_SignalBuffer, new[] { flow, (float)setpoint, temperature }, ref _SignalsLost);
+            Enqueue(_SignalBuffer, new[] { flow, (float)setpoint, SensorTemperature() }, ref _SignalsLost);
             Enqueue(_MeasuredValueBuffer, flow, ref _MeasuredValuesLost);
+        }
+
+        /// <summary>
+        /// The sensor chip temperature in °C.
+        /// </summary>
+        public float SensorTemperature()
+        {
+            return (float)(23.5 + 0.3 * Math.Sin(2 * Math.PI * _SimMs / 120000.0) + 0.02 * Gaussian());
+        }
+
+        /// <summary>
+        /// The heat conductivity of the gas in the line in mW/(m*K): the simulated line holds air.
+        /// </summary>
+        public float ThermalConductivity()
+        {
+            return (float)(26.2 + 0.05 * Gaussian());
+        }
+
+        /// <summary>
+        /// The error flags of the simulated state; the setpoint counts as reached within 2 % of the
+        /// fullscale.
+        /// </summary>
+        public DeviceErrorState ErrorState()
+        {
+            DeviceErrorState state = DeviceErrorState.None;
+            if (ActiveCalibration < 0) { state |= DeviceErrorState.NoCalibrationRunning; }
+            if (Valve != ValveSource.FlowController) { state |= DeviceErrorState.ValveNotInFlowControllerMode; }
+            if (Math.Abs(SetpointInForce() - MeasuredFlow()) > SetpointTolerance) { state |= DeviceErrorState.SetpointNotReached; }
+            return state;
         }
 
         private static void Enqueue<T>(Queue<T> aBuffer, T aSample, ref uint aLost)
