@@ -50,7 +50,7 @@ namespace SFC5xxx_GuiComponents
             _BtnCancel = new Button();
             SuspendLayout();
             Label label = new Label { Text = "Controller gain:" };
-            label.SetBounds(12, 15, 90, 13);
+            label.SetBounds(12, 15, 90, 17);
             _TbxGain.SetBounds(108, 12, 100, 20);
             _BtnOk.Text = "OK";
             _BtnOk.SetBounds(52, 48, 75, 23);

@@ -41,7 +41,7 @@ namespace SFC5xxx_GuiComponents
             _BtnOk = new Button();
             SuspendLayout();
             Label label = new Label { Text = "Current error state of the device:" };
-            label.SetBounds(12, 12, 300, 13);
+            label.SetBounds(12, 12, 300, 17);
             _LbxErrors.SetBounds(12, 30, 300, 80);
             _BtnOk.Text = "OK";
             _BtnOk.DialogResult = DialogResult.OK;

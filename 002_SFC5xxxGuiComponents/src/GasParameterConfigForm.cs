@@ -94,25 +94,25 @@ namespace SFC5xxx_GuiComponents
             {
                 new Control[] { new Label { Text = "Thermal conductivity reference [mW/(m*K)]:" }, _TbxThermalConductReference },
                 new Control[] { new Label { Text = "Reference temperature [°C]:" }, _TbxReferenceTemperature },
-                new Control[] { new Label { Text = "Temperature compensation coefficients (separated by ';'):" }, _TbxTempCompCoefficients },
+                new Control[] { new Label { Text = "Temperature compensation coefficients (';' separated):" }, _TbxTempCompCoefficients },
             })
             {
-                line[0].SetBounds(12, row + 3, 300, 13);
-                line[1].SetBounds(318, row, 120, 20);
+                line[0].SetBounds(12, row + 3, 330, 17);
+                line[1].SetBounds(348, row, 120, 20);
                 Controls.AddRange(line);
                 row += 28;
             }
             _BtnOk.Text = "OK";
-            _BtnOk.SetBounds(282, row + 8, 75, 23);
+            _BtnOk.SetBounds(312, row + 8, 75, 23);
             _BtnOk.Click += _BtnOk_Click;
             _BtnCancel.Text = "Cancel";
-            _BtnCancel.SetBounds(363, row + 8, 75, 23);
+            _BtnCancel.SetBounds(393, row + 8, 75, 23);
             _BtnCancel.Click += _BtnCancel_Click;
             Controls.Add(_BtnOk);
             Controls.Add(_BtnCancel);
             AcceptButton = _BtnOk;
             CancelButton = _BtnCancel;
-            ClientSize = new System.Drawing.Size(450, row + 44);
+            ClientSize = new System.Drawing.Size(480, row + 44);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;

@@ -83,8 +83,8 @@ namespace SFC5xxx_GuiComponents
                 new Control[] { new Label { Text = "Recognized gas:" }, _LblRecognizedGas },
             })
             {
-                line[0].SetBounds(12, row, 100, 13);
-                line[1].SetBounds(118, row, 340, 13);
+                line[0].SetBounds(12, row, 100, 17);
+                line[1].SetBounds(118, row, 340, 17);
                 line[1].Text = "-";
                 Controls.AddRange(line);
                 row += 24;

@@ -67,7 +67,7 @@ namespace SFC5xxx_GuiComponents
             _UpdateTimer = new Timer();
             SuspendLayout();
             Label label = new Label { Text = "Sensor chip temperature:" };
-            label.SetBounds(12, 12, 200, 13);
+            label.SetBounds(12, 12, 200, 17);
             _LblTemperature.SetBounds(12, 30, 200, 30);
             _LblTemperature.Font = new Font(Font.FontFamily, 16F, FontStyle.Bold);
             _UpdateTimer.Interval = 1000;
@@ -75,7 +75,10 @@ namespace SFC5xxx_GuiComponents
             Controls.Add(label);
             Controls.Add(_LblTemperature);
             ClientSize = new Size(240, 72);
-            FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowIcon = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Sensor Temperature";

@@ -146,7 +146,7 @@ namespace SFC5xxx_GuiComponents
                 new Control[] { new Label { Text = "Fullscale:" }, _LblFullscale },
             })
             {
-                line[0].SetBounds(12, row + 3, 90, 13);
+                line[0].SetBounds(12, row + 3, 90, 17);
                 line[1].SetBounds(108, row, 180, 21);
                 Controls.AddRange(line);
                 row += 28;
