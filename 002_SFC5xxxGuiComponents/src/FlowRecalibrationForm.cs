@@ -551,7 +551,7 @@ namespace SFC5xxx_GuiComponents {
                 if((i != aActiveCheckbox) && ((bool)aCell.Value)) {
                     aCell.Value = false;    // Remove this check.
                 }
-                if(i == aActiveCheckbox) {
+                if((i == aActiveCheckbox) && !((bool)aCell.Value)) {
                     aCell.Value = true;     // Set this check.
                 }
             }
