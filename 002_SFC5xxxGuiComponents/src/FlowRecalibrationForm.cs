@@ -156,6 +156,9 @@ namespace SFC5xxx_GuiComponents {
                     new DataGridViewTextBoxColumn() { AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill, HeaderText = "Flow Reference", Name = DataColumn.FlowReference.ToString(), ReadOnly = false, DefaultCellStyle = { BackColor = System.Drawing.Color.LightGreen } }
                 });
 
+            /// Save setpoint which was valid at form call for restoration at Cancel:
+            _BackupSetpointNormalized = _Connector.Device.GetSetpoint(DataScaling.NORMALIZED);
+
             // Add empty rows:
             _DataGridSamplingPoints.Rows.Add(31);
             // Column 0 starts as false rather than null so the (bool) casts in IsSetpointActive
@@ -220,9 +223,6 @@ namespace SFC5xxx_GuiComponents {
 
             /// No border:
             _GraphSamplingPoints.GraphPane.Border.IsVisible = false;
-
-            /// Save setpoint which was valid at form call for restoration at Cancel:
-            _BackupSetpointNormalized = _Connector.Device.GetSetpoint(DataScaling.NORMALIZED);
 
             /// Save linearization configuration which was valid at form call for restoration at Cancel:
             _BackupLinearizationConfig = _Connector.Device.McbFlowLinearizationConfiguration;

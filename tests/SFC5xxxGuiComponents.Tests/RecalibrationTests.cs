@@ -40,9 +40,19 @@ namespace SFC5xxxGuiComponents.Tests
             return reported;
         }
 
-        /// <summary>Opens the recalibration dialog as CalibPanelSimple.RecalibrateHandler does.</summary>
-        private static void Recalibrate(Gui aGui)
+        /// <summary>
+        /// Opens the recalibration dialog as CalibPanelSimple.RecalibrateHandler does and runs
+        /// aActions inside it, posted to its message loop so that message boxes they raise get
+        /// answered. A failure closes the dialog and is thrown here.
+        /// </summary>
+        private static void Recalibrate(Gui aGui, Action<FlowRecalibrationForm> aActions)
         {
+            Exception failure = null;
+            aGui.Dialogs.On<FlowRecalibrationForm>(f => f.BeginInvoke((Action)(() =>
+            {
+                try { aActions(f); }
+                catch (Exception ex) { failure = ex; f.Close(); }
+            })));
             DeviceConnector connector = Gui.Field<DeviceConnector>(aGui.Form, "_Connector");
             AppEventNotifier notifier = Gui.Field<AppEventNotifier>(aGui.Form, "_AppEventNotifier");
             using (FlowRecalibrationForm frm = new FlowRecalibrationForm(connector, notifier, FlowRecalibrationForm.CalibConditionsToModify.RecalibCondition))
@@ -50,6 +60,7 @@ namespace SFC5xxxGuiComponents.Tests
                 frm.ShowDialog();
                 notifier.SendEvent(AppEventNotifier.AppEventType.DeviceSettingsChanged);
             }
+            if (failure != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw(); }
         }
 
         private static DataGridViewRow Row(Control aOwner, int aRow)
@@ -63,7 +74,7 @@ namespace SFC5xxxGuiComponents.Tests
             using (Gui gui = new Gui())
             {
                 Assert.InRange(ReportedAtTrueFlow(gui, 0.5f), 0.5015f, 0.504f);
-                gui.Dialogs.On<FlowRecalibrationForm>(f =>
+                Recalibrate(gui, f =>
                 {
                     Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
                     float[] setpoints = { 0, 5, 10, 15, 20 };
@@ -81,7 +92,6 @@ namespace SFC5xxxGuiComponents.Tests
                     Assert.Equal("Flow correction enabled, do back measurement", Gui.Field<Label>(f, "_LblLutState").Text);
                     Gui.Call(f, "_BtnClose_Click", null, EventArgs.Empty);
                 });
-                Recalibrate(gui);
 
                 Assert.Empty(gui.Dialogs.Messages);
                 gui.Device.LoadCalibration(0);   // what the flash location holds
@@ -94,6 +104,59 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(21.5f, conditions.TemperatureC);
                 Assert.Equal(DateTime.Now.Date, conditions.DateAndTime.Date);
                 Assert.InRange(ReportedAtTrueFlow(gui, 0.5f), 0.499f, 0.501f);
+            }
+        }
+
+        [Fact]
+        public void RecalibrateCloseRestoresSetpointAndTableFromBefore()
+        {
+            using (Gui gui = new Gui())
+            {
+                FlowLinearizationConfig before = new FlowLinearizationConfig(FlowLinearizationType.linearized);
+                before.SamplingPoints.Add(new LinearizationSamplingPoint(0, 0));
+                before.SamplingPoints.Add(new LinearizationSamplingPoint(1, 0.98f));
+                gui.Device.McbFlowLinearizationConfiguration = before;
+                gui.Device.SetSetpoint(0.3f, DataScaling.Normalized);
+                Recalibrate(gui, f =>
+                {
+                    Assert.Equal("19.6", Row(f, 1).Cells[2].Value);
+                    Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                    Row(f, 1).Cells[0].Value = true;
+                    Assert.Equal(1, gui.Device.GetSetpoint(DataScaling.Normalized));
+                    Gui.Call(f, "_BtnClose_Click", null, EventArgs.Empty);
+                    Assert.Equal(0.3f, gui.Device.GetSetpoint(DataScaling.Normalized));
+                });
+
+                FlowLinearizationConfig after = gui.Device.McbFlowLinearizationConfiguration;
+                Assert.Equal(FlowLinearizationType.linearized, after.LinearizationType);
+                Assert.Equal(new[] { 0, 0.98f }, after.SamplingPoints.Select(p => p.y));
+            }
+        }
+
+        [Theory]
+        [InlineData(2, "", "Please enter valid recalibration company.")]
+        [InlineData(1, "Gas Lab Zurich", "There are too few sampling points to define a look-up table")]
+        public void RecalibrateWritesNothingWithoutCompanyOrWithTooFewPoints(int aPoints, string aCompany, string aMessage)
+        {
+            using (Gui gui = new Gui())
+            {
+                gui.Dialogs.Answer = DialogResult.No;
+                Recalibrate(gui, f =>
+                {
+                    for (int i = 0; i < aPoints; i++)
+                    {
+                        Row(f, i).Cells[1].Value = (10 * i).ToString();
+                        Row(f, i).Cells[2].Value = Reference(10 * i).ToString("G6");
+                    }
+                    Gui.Field<TextBox>(f, "_TbxCalibCondCompany").Text = aCompany;
+                    Gui.Call(f, "_BtnWriteToDevice_Click", null, EventArgs.Empty);
+                    Assert.True(Gui.Field<Button>(f, "_BtnWriteToDevice").Enabled);
+                    Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                    Gui.Call(f, "_BtnClose_Click", null, EventArgs.Empty);
+                });
+
+                Assert.Contains(aMessage, Assert.Single(gui.Dialogs.Messages));
+                Assert.Equal("", gui.Device.GetFlashCalibInfo(0).RecalibrationConditions.Company);
             }
         }
     }
