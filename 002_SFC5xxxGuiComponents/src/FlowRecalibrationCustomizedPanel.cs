@@ -717,10 +717,12 @@ namespace SFC5xxx_GuiComponents
                             _DataGridSamplingPoints.Rows[0].Cells[2].ReadOnly = true;
                             _DataGridSamplingPoints.Rows[0].Cells[2].Style.BackColor = System.Drawing.Color.SkyBlue;
 
-                            // Marks row 0 as active in the grid only. SetSetpointActiveCheckbox
-                            // does not send a setpoint, and the setpoint was already set to 0
-                            // above.
+                            // Marks row 0 as active in the grid only. With the guard set, the
+                            // grid handler does not send a setpoint, and the setpoint was already
+                            // set to 0 above.
+                            _CellValueIsChanging = true;
                             SetSetpointActiveCheckbox(0);
+                            _CellValueIsChanging = false;
                             zeroPointAccepted = true;
                             // Accepting leaves the loop directly, so the repeat question is not
                             // asked. Otherwise the loop repeats until the user answers No.

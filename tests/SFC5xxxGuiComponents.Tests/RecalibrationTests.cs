@@ -63,6 +63,24 @@ namespace SFC5xxxGuiComponents.Tests
             if (failure != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw(); }
         }
 
+        /// <summary>Shows the example's "Calibration" tab and returns its recalibration panel.</summary>
+        private static FlowRecalibrationCustomizedPanel CalibrationTab(Gui aGui)
+        {
+            aGui.Find<TabControl>().SelectedTab = Gui.All<TabPage>(aGui.Form).Single(p => p.Name == "Calibration");
+            Gui.Pump(100);
+            return aGui.Find<FlowRecalibrationCustomizedPanel>();
+        }
+
+        private static void Click(Control aOwner, string aButton)
+        {
+            Gui.Field<Button>(aOwner, aButton).PerformClick();
+        }
+
+        private static string Text(Control aOwner, string aControl)
+        {
+            return Gui.Field<Control>(aOwner, aControl).Text;
+        }
+
         private static DataGridViewRow Row(Control aOwner, int aRow)
         {
             return Gui.Field<DataGridView>(aOwner, "_DataGridSamplingPoints").Rows[aRow];
@@ -157,6 +175,106 @@ namespace SFC5xxxGuiComponents.Tests
 
                 Assert.Contains(aMessage, Assert.Single(gui.Dialogs.Messages));
                 Assert.Equal("", gui.Device.GetFlashCalibInfo(0).RecalibrationConditions.Company);
+            }
+        }
+
+        [Fact]
+        public void PanelRecalibratesWithAutomaticZeroPointAndCheckModeShowsFlowAgainstSetpoint()
+        {
+            using (Gui gui = new Gui())
+            {
+                // A sample every ms, so the 2000 samples of the zero point take 2 s.
+                gui.Find<NumericUpDown>(n => n.Name == "_NumUpDownSlowdownFactor").Value = 1;
+                FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
+                gui.Dialogs.Answer = DialogResult.Yes;
+                gui.Dialogs.On<FlowRecalibrationAuto0PointSettingsForm>(f =>
+                {
+                    Gui.Field<NumericUpDown>(f, "_NumUpDownFloodingDuration").Value = 1000;
+                    Gui.Field<NumericUpDown>(f, "_NumUpDownWaitTime").Value = 2000;
+                    Click(f, "_BtnOK");
+                });
+                DateTime start = DateTime.Now;
+                Click(panel, "_BtnStartOrWriteToDevice");
+
+                // Flooding 1 s and waiting 2 s + 0.25 s as set in the dialog (its defaults take over 10 s).
+                Assert.InRange(DateTime.Now - start, TimeSpan.FromSeconds(3.25), TimeSpan.FromSeconds(10));
+                Assert.Equal("Flow correction disabled!", Text(panel, "_LblLutState"));
+                Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                Assert.Contains("Number of samples:", gui.Dialogs.Messages[1]);
+                Assert.InRange(float.Parse((string)Row(panel, 0).Cells[1].Value), -0.01f, 0.01f);
+                Assert.Equal(0, Row(panel, 0).Cells[2].Value);
+                Assert.True((bool)Row(panel, 0).Cells[0].Value);
+                Assert.Equal(0, gui.Device.GetSetpoint(DataScaling.Physical));   // not the measured 0-point, which may lie below 0
+                float[] setpoints = { 5, 10, 15, 20 };
+                for (int i = 1; i <= setpoints.Length; i++)
+                {
+                    Row(panel, i).Cells[1].Value = setpoints[i - 1].ToString();
+                    Row(panel, i).Cells[0].Value = true;
+                    Assert.Equal(setpoints[i - 1], gui.Device.GetSetpoint(DataScaling.Physical), 3);
+                    Row(panel, i).Cells[2].Value = Reference(setpoints[i - 1]).ToString("G6");
+                }
+                Click(panel, "_BtnStartOrWriteToDevice");
+
+                Assert.Equal("Flow correction enabled!", Text(panel, "_LblLutState"));
+                Assert.Equal("Start Recalibration", Text(panel, "_BtnStartOrWriteToDevice"));
+                Row(panel, 2).Cells[0].Value = true;
+                Gui.Until(() => Text(panel, "_LblCurrentSetpoint") == "10.0000" && Math.Abs(float.Parse(Text(panel, "_LblCurrentMeasuredFlow")) - 10) < 0.01);
+                Assert.False(Gui.Field<Label>(panel, "_LabMfcCanNotReachSetpoint").Visible);
+                Assert.InRange(ReportedAtTrueFlow(gui, 0.5f), 0.499f, 0.501f);
+                gui.Device.LoadCalibration(0);   // what the flash location holds
+                FlowLinearizationConfig table = gui.Device.McbFlowLinearizationConfiguration;
+                Assert.Equal(FlowLinearizationType.linearized, table.LinearizationType);
+                Assert.Equal(0, table.SamplingPoints[0].y);
+                Assert.Equal(new[] { 0.25f, 0.5f, 0.75f, 1 }, table.SamplingPoints.Skip(1).Select(p => p.x));
+            }
+        }
+
+        [Fact]
+        public void PanelCancelRestoresTheTableFromBefore()
+        {
+            using (Gui gui = new Gui())
+            {
+                FlowLinearizationConfig before = new FlowLinearizationConfig(FlowLinearizationType.linearized);
+                before.SamplingPoints.Add(new LinearizationSamplingPoint(0, 0));
+                before.SamplingPoints.Add(new LinearizationSamplingPoint(1, 0.98f));
+                gui.Device.McbFlowLinearizationConfiguration = before;
+                FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
+                gui.Dialogs.Answer = DialogResult.No;
+                Click(panel, "_BtnStartOrWriteToDevice");
+                Assert.Equal("19.6", Row(panel, 1).Cells[2].Value);
+                Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                Row(panel, 1).Cells[2].Value = "20";
+
+                Click(panel, "_BtnCancel");
+
+                Assert.Equal("19.6", Row(panel, 1).Cells[2].Value);
+                Assert.Equal("Start Recalibration", Text(panel, "_BtnStartOrWriteToDevice"));
+                gui.Device.LoadCalibration(0);   // what the flash location holds
+                FlowLinearizationConfig after = gui.Device.McbFlowLinearizationConfiguration;
+                Assert.Equal(FlowLinearizationType.linearized, after.LinearizationType);
+                Assert.Equal(new[] { 0, 0.98f }, after.SamplingPoints.Select(p => p.y));
+            }
+        }
+
+        [Theory]
+        [InlineData(DialogResult.Yes, "Start Recalibration", "No linearization!")]
+        [InlineData(DialogResult.No, "Write to Device", "Flow correction disabled!")]
+        public void PanelWithTooFewPointsDisablesTheTableOrStaysInRecalibration(DialogResult aAnswer, string aButton, string aState)
+        {
+            using (Gui gui = new Gui())
+            {
+                FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
+                gui.Dialogs.Answer = DialogResult.No;
+                Click(panel, "_BtnStartOrWriteToDevice");
+                Row(panel, 0).Cells[1].Value = "10";
+                Row(panel, 0).Cells[2].Value = Reference(10).ToString("G6");
+                gui.Dialogs.Answer = aAnswer;
+                Click(panel, "_BtnStartOrWriteToDevice");
+
+                Assert.Contains("There are too few sampling points", gui.Dialogs.Messages.Last());
+                Assert.Equal(aButton, Text(panel, "_BtnStartOrWriteToDevice"));
+                Assert.Equal(aState, Text(panel, "_LblLutState"));
+                Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
             }
         }
     }
