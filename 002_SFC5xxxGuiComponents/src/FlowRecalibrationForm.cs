@@ -551,9 +551,10 @@ namespace SFC5xxx_GuiComponents {
                 if((i != aActiveCheckbox) && ((bool)aCell.Value)) {
                     aCell.Value = false;    // Remove this check.
                 }
-                if((i == aActiveCheckbox) && !((bool)aCell.Value)) {
-                    aCell.Value = true;     // Set this check.
-                }
+            }
+            // Checked last: clearing another row runs CellValueChanged, which clears all rows.
+            if((aActiveCheckbox >= 0) && !((bool)_DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[0].Value)) {
+                _DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[0].Value = true;     // Set this check.
             }
         }
         

@@ -108,6 +108,9 @@ namespace SFC5xxxGuiComponents.Tests
                     Gui.Call(f, "_LnkInitCalSetNow_LinkClicked", null, null);
                     Gui.Call(f, "_BtnWriteToDevice_Click", null, EventArgs.Empty);
                     Assert.Equal("Flow correction enabled, do back measurement", Gui.Field<Label>(f, "_LblLutState").Text);
+                    Row(f, 2).Cells[0].Value = true;   // a row above the checked one
+                    Assert.Equal(new[] { false, false, true, false, false }, Enumerable.Range(0, 5).Select(i => (bool)Row(f, i).Cells[0].Value));
+                    Assert.Equal(10, gui.Device.GetSetpoint(DataScaling.Physical), 3);
                     Gui.Call(f, "_BtnClose_Click", null, EventArgs.Empty);
                 });
 
