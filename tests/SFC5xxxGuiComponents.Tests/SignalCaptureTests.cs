@@ -24,6 +24,12 @@ namespace SFC5xxxGuiComponents.Tests
         }
 
         /// <summary>Sets a digital setpoint, sets the displayed time and captures continuously for the given time.</summary>
+        /// <summary>Waits until the capture thread has ended and the panels know it.</summary>
+        private static void Stopped(Gui aGui)
+        {
+            Gui.Until(() => Gui.Field<CsvFileWriter>(Display(aGui), "_DataLogFileWriter") == null && Gui.Field<NumericUpDown>(RunControl(aGui), "_NumUpDownDisplayedTimeS").Enabled);
+        }
+
         private static void Capture(Gui aGui, int aDisplayedTimeS, int aCaptureMs)
         {
             aGui.Device.SetSetpoint(0.5f, DataScaling.Normalized);
@@ -31,7 +37,7 @@ namespace SFC5xxxGuiComponents.Tests
             RunButton(aGui).PerformClick();
             Gui.Pump(aCaptureMs);
             RunButton(aGui).PerformClick();
-            Gui.Until(() => Gui.Field<CsvFileWriter>(Display(aGui), "_DataLogFileWriter") == null && !Gui.Field<bool>(Display(aGui), "_Running"));
+            Stopped(aGui);
         }
 
         [Fact]
@@ -161,6 +167,7 @@ namespace SFC5xxxGuiComponents.Tests
                     ToolStripItem save = menu.Items["SaveData"];
                     Assert.False(save.Enabled);
                     RunButton(gui).PerformClick();
+                    Stopped(gui);
                     Capture(gui, 1, 1500);
                     Gui.Call(Display(gui), "ZedGraphCtrlContextMenuBuilderEventHandler", graph, menu, Point.Empty, ZedGraphControl.ContextMenuObjectState.Background);
                     Assert.Same(save, menu.Items["SaveData"]);
