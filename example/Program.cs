@@ -53,8 +53,10 @@ namespace SFC5xxxExample
                 new[] { SetpointSource.Shdlc, SetpointSource.FunctionGenerator, SetpointSource.PWM, SetpointSource.PWMFilt },
                 SetpointPanelUser.SelectionMode.VolatileSelect));
 
-            form.AddTabPage("Calibration", 1, 1);
-            form.AddPanel("Calibration", 0, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
+            form.AddTabPage("Calibration", 1, 2);
+            form.AddPanel("Calibration", 0, 0, 1, new CalibPanelSimple(notifier, connector,
+                (FlashLocationControlSimple.ContextMenuItem[])Enum.GetValues(typeof(FlashLocationControlSimple.ContextMenuItem)), true));
+            form.AddPanel("Calibration", 1, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
 
             form.AddTabPage("Communication", 1, 4);
             form.AddPanel("Communication", 0, 0, 1, new ShdlcAndAddressConfigPanel(notifier, connector));

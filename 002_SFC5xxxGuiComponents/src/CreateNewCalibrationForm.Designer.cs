@@ -656,32 +656,32 @@ namespace SFC5xxx_GuiComponents
 
         #endregion
 
-        private System.Windows.Forms.ComboBox _CbxSourceCalibration;
-        private System.Windows.Forms.TextBox _TbxFullscaleFlow;
-        private System.Windows.Forms.TextBox _TbxGasName;
-        private System.Windows.Forms.TextBox _TbxGasId;
-        private System.Windows.Forms.ComboBox _CbxUnitTimebase;
-        private System.Windows.Forms.ComboBox _CbxUnit;
-        private System.Windows.Forms.ComboBox _CbxUnitPrefix;
+        protected System.Windows.Forms.ComboBox _CbxSourceCalibration;
+        protected System.Windows.Forms.TextBox _TbxFullscaleFlow;
+        protected System.Windows.Forms.TextBox _TbxGasName;
+        protected System.Windows.Forms.TextBox _TbxGasId;
+        protected System.Windows.Forms.ComboBox _CbxUnitTimebase;
+        protected System.Windows.Forms.ComboBox _CbxUnit;
+        protected System.Windows.Forms.ComboBox _CbxUnitPrefix;
         private System.Windows.Forms.Button _BtnCancel;
         private System.Windows.Forms.Button _BtnOk;
-        private System.Windows.Forms.Label _LblFlashLocation;
+        protected System.Windows.Forms.Label _LblFlashLocation;
         private System.Windows.Forms.Label _LblUnitString;
         private System.Windows.Forms.GroupBox _GbxInitialCalibrationCondition;
         private System.Windows.Forms.LinkLabel _LnkInitCalSetNever;
-        private System.Windows.Forms.TextBox _TbxInitCalAccuracyFullscale;
-        private System.Windows.Forms.TextBox _TbxInitCalAccuracySetpoint;
-        private System.Windows.Forms.CheckBox _CbxInitCalRealGas;
-        private System.Windows.Forms.TextBox _TbxInitCalDiffPressure;
-        private System.Windows.Forms.TextBox _TbxInitCalInletPressure;
-        private System.Windows.Forms.TextBox _TbxInitCalTemp;
+        protected System.Windows.Forms.TextBox _TbxInitCalAccuracyFullscale;
+        protected System.Windows.Forms.TextBox _TbxInitCalAccuracySetpoint;
+        protected System.Windows.Forms.CheckBox _CbxInitCalRealGas;
+        protected System.Windows.Forms.TextBox _TbxInitCalDiffPressure;
+        protected System.Windows.Forms.TextBox _TbxInitCalInletPressure;
+        protected System.Windows.Forms.TextBox _TbxInitCalTemp;
         private System.Windows.Forms.LinkLabel _LnkInitCalSetNow;
-        private System.Windows.Forms.TextBox _TbxInitCalMinute;
-        private System.Windows.Forms.TextBox _TbxInitCalHour;
-        private System.Windows.Forms.TextBox _TbxInitCalDay;
-        private System.Windows.Forms.TextBox _TbxInitCalMonth;
-        private System.Windows.Forms.TextBox _TbxInitCalYear;
-        private System.Windows.Forms.TextBox _TbxInitCalOperator;
-        private System.Windows.Forms.TextBox _TbxInitCalCompany;
+        protected System.Windows.Forms.TextBox _TbxInitCalMinute;
+        protected System.Windows.Forms.TextBox _TbxInitCalHour;
+        protected System.Windows.Forms.TextBox _TbxInitCalDay;
+        protected System.Windows.Forms.TextBox _TbxInitCalMonth;
+        protected System.Windows.Forms.TextBox _TbxInitCalYear;
+        protected System.Windows.Forms.TextBox _TbxInitCalOperator;
+        protected System.Windows.Forms.TextBox _TbxInitCalCompany;
     }
 }
