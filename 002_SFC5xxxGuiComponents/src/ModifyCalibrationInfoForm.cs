@@ -28,15 +28,16 @@ namespace SFC5xxx_GuiComponents
             // The source selection is only needed to create a calibration: it is hidden and the
             // group boxes below move up into its place.
             Control source = _CbxSourceCalibration.Parent;
+            int shift = _TbxGasName.Parent.Top - source.Top;
             source.Visible = false;
             foreach (Control control in Controls)
             {
                 if (control.Top > source.Top && (control.Anchor & AnchorStyles.Top) != 0)
                 {
-                    control.Top -= _TbxGasName.Parent.Top - source.Top;
+                    control.Top -= shift;
                 }
             }
-            Height -= _TbxGasName.Parent.Top - source.Top;
+            Height -= shift;
 
             _TbxGasName.Text = aCalibInfo.MediumDescription;
             _TbxGasId.Text = aCalibInfo.MediumId.ToString();
