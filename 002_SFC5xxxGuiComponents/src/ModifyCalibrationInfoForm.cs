@@ -22,11 +22,12 @@ namespace SFC5xxx_GuiComponents
         public ModifyCalibrationInfoForm(DeviceConnector aConnector, CalibInfo aCalibInfo)
             : base(aConnector, null, -1)
         {
+            // The form is not told the location of the calibration.
             Text = "Edit Calibration Metadata";
             _LblFlashLocation.Text = "-";
 
-            // The source selection is only needed to create a calibration: it is hidden and the
-            // group boxes below move up into its place.
+            // The source selection is only needed to create a calibration: it is hidden (its first
+            // entry stays selected for the check on OK) and the group boxes below move up into its place.
             Control source = _CbxSourceCalibration.Parent;
             int shift = _TbxGasName.Parent.Top - source.Top;
             source.Visible = false;
