@@ -60,8 +60,10 @@ namespace SFC5xxxExample
                 SetpointPanelUser.SelectionMode.VolatileSelect));
             form.AddPanel("Signals", 3, 0, 2, new SignalDisplayDefault(notifier, connector, signals, form));
 
-            form.AddTabPage("Calibration", 1, 1);
-            form.AddPanel("Calibration", 0, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
+            form.AddTabPage("Calibration", 1, 2);
+            form.AddPanel("Calibration", 0, 0, 1, new CalibPanelSimple(notifier, connector,
+                (FlashLocationControlSimple.ContextMenuItem[])Enum.GetValues(typeof(FlashLocationControlSimple.ContextMenuItem)), true));
+            form.AddPanel("Calibration", 1, 0, 1, new FlowRecalibrationCustomizedPanel(notifier, connector));
 
             form.AddTabPage("Communication", 1, 4);
             form.AddPanel("Communication", 0, 0, 1, new ShdlcAndAddressConfigPanel(notifier, connector));
