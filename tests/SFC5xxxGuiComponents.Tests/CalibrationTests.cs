@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Melmevan.SHDLC.SFC5xxx;
 using SFC5xxx_GuiComponents;
@@ -42,18 +41,6 @@ namespace SFC5xxxGuiComponents.Tests
         private static void Set(Form aForm, string aTextBox, string aText)
         {
             Gui.Field<TextBox>(aForm, aTextBox).Text = aText;
-        }
-
-        /// <summary>Answers the next file dialog (a Mono CommonDialog form) with the given path.</summary>
-        private static void FileDialogAnswers(Gui aGui, string aPath)
-        {
-            Type dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-            Gui.Field<Dictionary<Type, Action<Form>>>(aGui.Dialogs, "_Handlers")[dialogForm] = f =>
-            {
-                CommonDialog dialog = Gui.Field<CommonDialog>(f, "owner");
-                Gui.Field<ComboBox>(dialog, "fileNameComboBox").Text = aPath;
-                Gui.Field<Button>(dialog, "openSaveButton").PerformClick();
-            };
         }
 
         [Fact]
@@ -198,7 +185,7 @@ namespace SFC5xxxGuiComponents.Tests
         {
             using (Gui gui = new Gui())
             {
-                FileDialogAnswers(gui, _File);
+                gui.Dialogs.FileDialogAnswers(_File);
 
                 Gui.Call(Panel(gui), "SaveSingleCalibrationToFileHandler", Tile(gui, 2), new FlashLocationControlSimple.SaveSingleCalibrationToFileEventArgs(2));
 
@@ -222,7 +209,7 @@ namespace SFC5xxxGuiComponents.Tests
                 data.ReadFromDevice(gui.Device, aSaved);
                 data.WriteToFile(_File);
                 gui.Device.DeleteCalibrationDataOnFlash(aTarget);
-                FileDialogAnswers(gui, _File);
+                gui.Dialogs.FileDialogAnswers(_File);
 
                 Gui.Call(Panel(gui), "LoadSingleCalibrationFromFileHandler", Tile(gui, aTarget), new FlashLocationControlSimple.LoadSingleCalibrationFromFileEventArgs(aTarget));
 
@@ -251,7 +238,7 @@ namespace SFC5xxxGuiComponents.Tests
                     data.ReadFromDevice(new SFC5xxxDevice(gui.Port + "-OTHER", 115200, 0), 2);
                 }
                 data.WriteToFile(_File);
-                FileDialogAnswers(gui, _File);
+                gui.Dialogs.FileDialogAnswers(_File);
 
                 Gui.Call(Panel(gui), "LoadSingleCalibrationFromFileHandler", Tile(gui, 3), new FlashLocationControlSimple.LoadSingleCalibrationFromFileEventArgs(3));
 

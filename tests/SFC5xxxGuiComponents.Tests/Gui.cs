@@ -107,14 +107,16 @@ namespace SFC5xxxGuiComponents.Tests
     /// <summary>
     /// Answers every modal window (message boxes and the project's dialogs) that opens on the test
     /// thread: a handler registered for its type acts on it, any other is closed with the given
-    /// answer. What message boxes said is kept in Messages.
+    /// answer. What message boxes said is kept in Messages. A window still open a minute after it
+    /// was answered is closed, and Dispose then fails the test instead of letting it hang.
     /// </summary>
     public sealed class Dialogs : IDisposable
     {
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.OK;
         private readonly Dictionary<Type, Action<Form>> _Handlers = new Dictionary<Type, Action<Form>>();
-        private readonly HashSet<Form> _Seen = new HashSet<Form>();
+        private readonly Dictionary<Form, Stopwatch> _Seen = new Dictionary<Form, Stopwatch>();
+        private readonly List<string> _Stuck = new List<string>();
         private readonly Timer _Timer = new Timer { Interval = 50 };
 
         public Dialogs()
@@ -128,14 +130,37 @@ namespace SFC5xxxGuiComponents.Tests
             _Handlers[typeof(T)] = f => aHandler((T)f);
         }
 
+        /// <summary>
+        /// Answers the next file dialog (under Mono a form of an internal type) with the given path:
+        /// goes to its folder (the one the dialog remembers may be gone), types it and presses Open or Save.
+        /// </summary>
+        public void FileDialogAnswers(string aPath)
+        {
+            _Handlers[typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)] = f =>
+            {
+                CommonDialog dialog = Gui.Field<CommonDialog>(f, "owner");
+                ListView view = Gui.Field<ListView>(dialog, "mwfFileView");
+                Gui.Call(view, "ChangeDirectory", null, System.IO.Path.GetDirectoryName(aPath));
+                view.SelectedItems.Clear();
+                Gui.Field<ComboBox>(dialog, "fileNameComboBox").Text = aPath;
+                Gui.Field<Button>(dialog, "openSaveButton").PerformClick();
+            };
+        }
+
         private void AnswerOpenDialogs()
         {
             List<Form> open;
-            try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_Seen.Contains(f)).ToList(); }
+            try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_Seen.ContainsKey(f)).ToList(); }
             catch (InvalidOperationException) { return; } // a form opened on another thread meanwhile: next tick
+            foreach (Form form in _Seen.Where(s => s.Value.ElapsedMilliseconds > 60000 && s.Key.Visible).Select(s => s.Key).ToList())
+            {
+                _Stuck.Add(form.GetType().Name);
+                _Seen[form].Restart();
+                form.BeginInvoke(new Action(() => form.DialogResult = DialogResult.Cancel));
+            }
             foreach (Form form in open)
             {
-                _Seen.Add(form);
+                _Seen.Add(form, Stopwatch.StartNew());
                 Action<Form> handler;
                 if (_Handlers.TryGetValue(form.GetType(), out handler))
                 {
@@ -160,6 +185,7 @@ namespace SFC5xxxGuiComponents.Tests
         public void Dispose()
         {
             _Timer.Dispose();
+            if (_Stuck.Count > 0) { throw new TimeoutException("Left open after the answer: " + string.Join(", ", _Stuck)); }
         }
     }
 }

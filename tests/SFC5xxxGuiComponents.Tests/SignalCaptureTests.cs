@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Melmevan.SHDLC.SFC5xxx;
 using SFC5xxx_GuiComponents;
@@ -173,14 +172,7 @@ namespace SFC5xxxGuiComponents.Tests
                     Assert.Same(save, menu.Items["SaveData"]);
                     Assert.True(save.Enabled);
 
-                    // Under Mono the SaveFileDialog is a form of an internal type: type the file name and press Save.
-                    Action<Form> typeNameAndSave = f =>
-                    {
-                        Gui.All<ComboBox>(f).First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        Gui.All<Button>(f).First(b => b.Text == "Save").PerformClick();
-                    };
-                    Type dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
-                    typeof(Dialogs).GetMethod("On").MakeGenericMethod(dialogForm).Invoke(gui.Dialogs, new object[] { typeNameAndSave });
+                    gui.Dialogs.FileDialogAnswers(file);
                     save.PerformClick();
 
                     string[] lines = File.ReadAllLines(file);
