@@ -22,13 +22,13 @@ namespace SFC5xxxGuiComponents.Tests
             return Gui.Field<System.Windows.Forms.Label>(Gui.Field<SignalValueDisplay[]>(Display(aGui), "_SignalValuePanels")[aChannel], "_LblValue").Text;
         }
 
-        /// <summary>Sets a digital setpoint, sets the displayed time and captures continuously for the given time.</summary>
         /// <summary>Waits until the capture thread has ended and the panels know it.</summary>
         private static void Stopped(Gui aGui)
         {
             Gui.Until(() => Gui.Field<CsvFileWriter>(Display(aGui), "_DataLogFileWriter") == null && Gui.Field<NumericUpDown>(RunControl(aGui), "_NumUpDownDisplayedTimeS").Enabled);
         }
 
+        /// <summary>Sets a digital setpoint, sets the displayed time and captures continuously for the given time.</summary>
         private static void Capture(Gui aGui, int aDisplayedTimeS, int aCaptureMs)
         {
             aGui.Device.SetSetpoint(0.5f, DataScaling.Normalized);
@@ -80,8 +80,8 @@ namespace SFC5xxxGuiComponents.Tests
                 Gui.Field<RadioButton>(RunControl(gui), "_RbtnSingleShot").Checked = true;
                 RunButton(gui).PerformClick();
                 Gui.Until(() => RunButton(gui).Text.StartsWith("Stop (0."));
-                Gui.Until(() => RunButton(gui).Text == "Run", 5000);
-                Assert.False(gui.Form.LockTabControl);
+                // The single-shot timer stops the capture on a pool thread, which unlocks the tabs last.
+                Gui.Until(() => RunButton(gui).Text == "Run" && !gui.Form.LockTabControl, 5000);
                 double lastX = Curves(gui)[0].Points[Curves(gui)[0].NPts - 1].X;
                 Assert.InRange(lastX, 0.7, 1.3);
                 Assert.Empty(gui.Dialogs.Messages);
