@@ -44,12 +44,21 @@ namespace SFC5xxx_GuiComponents
                     // append duplicates.
                     _FlpFlashCalibrations.Controls.Clear();
                     // The labels are reset first, so stopping the calibration (-1) leaves "-"
-                    // instead of stale values. The condition labels are not reset here and keep
-                    // their last text.
+                    // instead of stale values.
                     _LblGas.Text = "-";
                     _LblGasID.Text = "-";
                     _LblRange.Text = "-";
                     _LblFlowUnit.Text = "-";
+                    _LblInitCalibDate.Text = "-";
+                    _LblInitCalibCompany.Text = "-";
+                    _LblInitCalibTemperature.Text = "-";
+                    _LblInitCalibPressure.Text = "-";
+                    _LblInitCalibAccuracy.Text = "-";
+                    _LblRecalibDate.Text = "-";
+                    _LblRecalibCompany.Text = "-";
+                    _LblRecalibTemperature.Text = "-";
+                    _LblRecalibPressure.Text = "-";
+                    _LblRecalibAccuracy.Text = "-";
                     int nFlashLocations = _Connector.Device.NumberOfFlashLocations;
                     for (int xi = 0; xi < nFlashLocations; xi++ )
                     {
@@ -367,6 +376,9 @@ namespace SFC5xxx_GuiComponents
                         //otherwise the current calibration would be modified (= not expected behavior).
                         if (frmModifyCalibInfo.ShowDialog() == DialogResult.OK)
                         {
+                            // The location that runs now is loaded and selected again after the save.
+                            int runningLocation = _Connector.Device.ActiveCalibration == -1 ? -1 :
+                                _Connector.Device.GetLinkedFlashLocationOfSensorCalibField(checked((UInt32)_Connector.Device.ActiveCalibration));
                             // The controller is stopped before loading, so the buffer holds the
                             // calibration from the chosen location. If this were skipped, the
                             // edits would be saved over whatever calibration was loaded before.
@@ -388,6 +400,10 @@ namespace SFC5xxx_GuiComponents
 
                             //Save
                             _Connector.Device.SaveCalibration(0, checked((UInt32)e.FlashLocationToChange));
+                            if (runningLocation != -1)
+                            {
+                                _Connector.Device.LoadAndSelectCalibration(checked((UInt32)runningLocation));
+                            }
                             _AppEventNotifier.SendEvent(AppEventNotifier.AppEventType.DeviceSettingsChanged);
                         }
                     }

@@ -111,7 +111,7 @@ namespace SFC5xxxGuiComponents.Tests
         }
 
         [Fact]
-        public void EditCalibrationMetadataChangesTheLocationAndKeepsItsConditions()
+        public void EditCalibrationMetadataChangesTheLocationKeepsItsConditionsAndTheRunningCalibration()
         {
             using (Gui gui = new Gui())
             {
@@ -119,6 +119,7 @@ namespace SFC5xxxGuiComponents.Tests
                 device.LoadCalibration(2);
                 device.McbRecalibConditions = new CalibConditions("Gas Lab", "Me", new DateTime(2026, 1, 2), 20, 3, 2, true, 1, 0.1f);
                 device.SaveCalibration(0, 2);
+                device.LoadAndSelectCalibration(0);
                 string shown = null;
                 gui.Dialogs.On<ModifyCalibrationInfoForm>(f =>
                 {
@@ -140,6 +141,10 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(new DateTime(2025, 3, 14, 10, 30, 0), info.InitialCalibConditions.DateAndTime);
                 Assert.Equal(new DateTime(2026, 1, 2), info.RecalibrationConditions.DateAndTime);
                 Assert.Equal("Helium", Gui.Field<Label>(Tile(gui, 2), "_LblMediumDescription").Text);
+                Assert.Equal(0, device.ActiveCalibration);
+                Assert.Equal(0, device.GetLinkedFlashLocationOfSensorCalibField(0));
+                Assert.Equal("Air", Label(gui, "_LblGas"));
+                Assert.Empty(gui.Dialogs.Messages);
             }
         }
 
@@ -177,6 +182,22 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(aStays, gui.Device.GetFlashCalibInfo((uint)aLocation).CalibValid);
                 Assert.Equal(aStays, Tile(gui, aLocation).Valid);
                 Assert.Equal(0, gui.Device.ActiveCalibration);
+            }
+        }
+
+        [Fact]
+        public void DeletingTheRunningCalibrationEmptiesTheActiveCalibrationGroup()
+        {
+            using (Gui gui = new Gui())
+            {
+                gui.Dialogs.Answer = DialogResult.Yes;
+                Gui.Call(Panel(gui), "LoadAndSelectCalibrationHandler", Tile(gui, 2), new FlashLocationControlSimple.LoadAndSelectCalibEventArgs(2, 0));
+                Assert.Equal("He|Gas Lab", Label(gui, "_LblGas") + "|" + Label(gui, "_LblInitCalibCompany"));
+
+                Gui.Call(Panel(gui), "DeleteCalibHandler", Tile(gui, 2), new FlashLocationControlSimple.DeleteCalibrationEventArgs(2));
+
+                Assert.Equal(-1, gui.Device.ActiveCalibration);
+                Assert.Equal("-|-|-", string.Join("|", Label(gui, "_LblGas"), Label(gui, "_LblInitCalibCompany"), Label(gui, "_LblRecalibDate")));
             }
         }
 
