@@ -34,17 +34,26 @@ namespace SFC5xxx_GuiComponents
 		public FlowRecalibrationAuto0PointSettingsForm()
 		{
 			InitializeComponent();
-
-			//backup everything in case "abort" is clicked...
-			_BackupFloodBeforeStart = Properties.Settings.Default.Recalibration0PointCalibFloodBeforeStart;
-			_BackupFloodingDuration = Properties.Settings.Default.Recalibration0PointCalibFloodingDuration;
-			_BackupFloodingPercentOfFullScale = Properties.Settings.Default.Recalibration0PointCalibFloodingPercentOfFullScale;
-			_BackupFloodingWaitAfterValveClose = Properties.Settings.Default.Recalibration0PointCalibFloodingWaitAfterValveClose;
-			
 		}
 		#endregion
 
 		#region " Private and Protected Methods "
+
+		/// <summary>
+		/// The form is reused, so the backups are taken each time the dialog opens.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			if (Visible)
+			{
+				//backup everything in case "abort" is clicked...
+				_BackupFloodBeforeStart = Properties.Settings.Default.Recalibration0PointCalibFloodBeforeStart;
+				_BackupFloodingDuration = Properties.Settings.Default.Recalibration0PointCalibFloodingDuration;
+				_BackupFloodingPercentOfFullScale = Properties.Settings.Default.Recalibration0PointCalibFloodingPercentOfFullScale;
+				_BackupFloodingWaitAfterValveClose = Properties.Settings.Default.Recalibration0PointCalibFloodingWaitAfterValveClose;
+			}
+			base.OnVisibleChanged(e);
+		}
 
 		#region " Event Handler "
 
@@ -58,7 +67,7 @@ namespace SFC5xxx_GuiComponents
 		}
 
 		/// <summary>
-		/// Writes back all four values captured in the constructor, undoing edits the bindings have
+		/// Writes back all four values captured when the dialog opened, undoing edits the bindings have
 		/// already applied.
 		/// </summary>
 		private void _BtnAbort_Click(object sender, System.EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Windows.Forms;
 using Melmevan.SHDLC.SFC5xxx;
@@ -229,6 +230,29 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(FlowLinearizationType.linearized, table.LinearizationType);
                 Assert.Equal(0, table.SamplingPoints[0].y);
                 Assert.Equal(new[] { 0.25f, 0.5f, 0.75f, 1 }, table.SamplingPoints.Skip(1).Select(p => p.x));
+            }
+        }
+
+        [Fact]
+        public void ZeroPointSettingsAbortBringsBackTheValuesFromWhenTheDialogOpened()
+        {
+            using (Gui gui = new Gui())
+            {
+                // The panel made its dialog with the window; the setting changes after that.
+                ApplicationSettingsBase settings = (ApplicationSettingsBase)typeof(MainForm).Assembly
+                    .GetType("SFC5xxx_GuiComponents.Properties.Settings").GetProperty("Default").GetValue(null);
+                settings["Recalibration0PointCalibFloodingDuration"] = 1234;
+                FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
+                gui.Dialogs.Answer = DialogResult.Yes;
+                gui.Dialogs.On<FlowRecalibrationAuto0PointSettingsForm>(f =>
+                {
+                    Gui.Field<NumericUpDown>(f, "_NumUpDownFloodingDuration").Value = 4321;
+                    Click(f, "_BtnAbort");
+                });
+                Click(panel, "_BtnStartOrWriteToDevice");
+
+                Assert.Equal(1234, settings["Recalibration0PointCalibFloodingDuration"]);
+                Assert.Equal("Start Recalibration", Text(panel, "_BtnStartOrWriteToDevice"));
             }
         }
 
