@@ -301,9 +301,8 @@ namespace SFC5xxx_GuiComponents
                 {
                     // Progress starts at the full capture time and counts down in AddDataToGraph.
                     _AppEventNotifier.SendEventDataCapturingSingleShotProgress((float)(_CaptureTimeS));
-                    // The timer fires once and calls Stop after the capture time. Convert.ToInt32
-                    // rounds to whole seconds, so 2.5 s becomes 2 s.
-                    _SingleShotTimer = new System.Threading.Timer(Stop, null, Convert.ToInt32(_CaptureTimeS) * 1000, System.Threading.Timeout.Infinite);
+                    // The timer fires once and calls Stop after the capture time.
+                    _SingleShotTimer = new System.Threading.Timer(Stop, null, Convert.ToInt32(_CaptureTimeS * 1000), System.Threading.Timeout.Infinite);
                 }
                 else
                 {

@@ -76,14 +76,14 @@ namespace SFC5xxxGuiComponents.Tests
         {
             using (Gui gui = new Gui())
             {
-                Gui.Field<NumericUpDown>(RunControl(gui), "_NumUpDownDisplayedTimeS").Value = 1;
+                Gui.Field<NumericUpDown>(RunControl(gui), "_NumUpDownDisplayedTimeS").Value = 1.5m;
                 Gui.Field<RadioButton>(RunControl(gui), "_RbtnSingleShot").Checked = true;
                 RunButton(gui).PerformClick();
                 Gui.Until(() => RunButton(gui).Text.StartsWith("Stop (0."));
                 // The single-shot timer stops the capture on a pool thread, which unlocks the tabs last.
                 Gui.Until(() => RunButton(gui).Text == "Run" && !gui.Form.LockTabControl, 5000);
                 double lastX = Curves(gui)[0].Points[Curves(gui)[0].NPts - 1].X;
-                Assert.InRange(lastX, 0.7, 1.3);
+                Assert.InRange(lastX, 1.3, 1.7);
                 Assert.Empty(gui.Dialogs.Messages);
             }
         }
