@@ -56,7 +56,7 @@ namespace SFC5xxxExample
             form.AddPanel("Signals", 0, 1, 1, new SignalBufferConfigUser(notifier, connector, signals));
             form.AddPanel("Signals", 1, 0, 1, new ScalingControl(notifier, connector, signals));
             form.AddPanel("Signals", 2, 0, 2, new SetpointPanelUser(notifier, connector, signals,
-                new[] { SetpointSource.Shdlc, SetpointSource.FunctionGenerator, SetpointSource.PWM, SetpointSource.PWMFilt },
+                new[] { SetpointSource.Shdlc, SetpointSource.AnalogInput, SetpointSource.FunctionGenerator, SetpointSource.PWM, SetpointSource.PWMFilt },
                 SetpointPanelUser.SelectionMode.VolatileSelect));
             form.AddPanel("Signals", 3, 0, 2, new SignalDisplayDefault(notifier, connector, signals, form));
 

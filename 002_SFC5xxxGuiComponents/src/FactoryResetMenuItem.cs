@@ -81,8 +81,9 @@ namespace SFC5xxx_GuiComponents
             }
             catch (Exception ex)
             {
-                // Unlike the device reset, an error here leaves the connection as it is.
+                // As after a failed device reset, the connection is closed.
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK);
+                _Connector.Disconnect(false);
             }
         }
 

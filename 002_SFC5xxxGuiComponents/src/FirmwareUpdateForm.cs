@@ -188,12 +188,12 @@ namespace SFC5xxx_GuiComponents
                 using (OpenFileDialog lFileDialog = new OpenFileDialog())
                 {
                     lFileDialog.Filter = "Intel HEX-Files (*.hex)|*.hex|All Files|*.*";
-                    // The dialog result is not checked, so the text box is overwritten even when
-                    // the dialog is cancelled.
-                    lFileDialog.ShowDialog();
-
-                    // triggers _TbxFilePath_TextChanged(...) which enables the update button
-                    _TbxFilePath.Text = lFileDialog.FileName; 
+                    // Only OK takes the file name; a cancelled dialog leaves the chosen path.
+                    if (lFileDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        // triggers _TbxFilePath_TextChanged(...) which enables the update button
+                        _TbxFilePath.Text = lFileDialog.FileName; 
+                    }
                 }
             }
             catch (Exception ex)

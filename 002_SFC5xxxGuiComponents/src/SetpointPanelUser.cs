@@ -79,6 +79,7 @@ namespace SFC5xxx_GuiComponents
             _SetpointConfigPanels = new Dictionary<Melmevan.SHDLC.SFC5xxx.SetpointSource, SetpointConfig>();
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.Shdlc, new SetpointConfigDigital(aAppEventNotifier, aConnector, aSignalBufferConfiguration));
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.FunctionGenerator, new SetpointConfigGenerator(aAppEventNotifier, aConnector, aSignalBufferConfiguration));
+            _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.AnalogInput, null);
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.PWM, null);
             _SetpointConfigPanels.Add(Melmevan.SHDLC.SFC5xxx.SetpointSource.PWMFilt, null);
         }

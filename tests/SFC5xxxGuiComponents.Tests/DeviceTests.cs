@@ -33,8 +33,9 @@ namespace SFC5xxxGuiComponents.Tests
             using (Gui gui = new Gui())
             {
                 SetpointPanelUser panel = gui.Find<SetpointPanelUser>();
-                Choose(panel, SetpointSource.FunctionGenerator);
-                Assert.Equal(SetpointSource.FunctionGenerator, gui.Device.SetpointInputSource);
+                Choose(panel, SetpointSource.AnalogInput);
+                Assert.Equal(SetpointSource.AnalogInput, gui.Device.SetpointInputSource);
+                Assert.Empty(Gui.Field<Panel>(panel, "_PanelSetpointConfig").Controls);
 
                 gui.MenuItem("Reset").PerformClick();
                 Assert.Equal(SetpointSource.Shdlc, gui.Device.SetpointInputSource);
@@ -55,6 +56,23 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(63, Gui.Field<NumericUpDown>(gui.Find<DeviceNetMacIdBaudratePanel>(), "_NumUpDownMacId").Value);
                 Assert.Contains("Connected to", gui.Form.Text);
                 Assert.Single(gui.Dialogs.Messages);
+            }
+        }
+
+        [Fact]
+        public void FactoryResetThatFailsClosesTheConnection()
+        {
+            using (Gui gui = new Gui())
+            {
+                DeviceConnector connector = Gui.Field<DeviceConnector>(gui.Form, "_Connector");
+                connector.Device.Close();   // the port is lost
+                gui.MenuItem("Factory Reset").PerformClick();
+                Assert.False(connector.Connected);
+                Assert.False(gui.MenuItem("Close").Enabled);
+                gui.MenuItem("Open").PerformClick();
+                Assert.Contains("Connected to", gui.Form.Text);
+                Assert.True(gui.MenuItem("Factory Reset").Enabled);
+                Assert.Contains("The port of the device is closed.", gui.Dialogs.Messages.Last());
             }
         }
 
@@ -98,14 +116,23 @@ namespace SFC5xxxGuiComponents.Tests
         }
 
         [Fact]
-        public void FirmwareUpdateNeedsAnExistingFile()
+        public void FirmwareUpdateNeedsAnExistingFileWhichACancelledBrowseKeeps()
         {
+            string hexFile = Path.GetTempFileName();
             using (Gui gui = new Gui())
             using (FirmwareUpdateForm form = new FirmwareUpdateForm(new AppEventNotifier(), Gui.Field<DeviceConnector>(gui.Form, "_Connector")))
             {
-                Gui.Field<TextBox>(form, "_TbxFilePath").Text = "/no/such/firmware.hex";
+                TextBox path = Gui.Field<TextBox>(form, "_TbxFilePath");
+                path.Text = "/no/such/firmware.hex";
                 Assert.False(Gui.Field<Button>(form, "_BtnUpdate").Enabled);
+
+                path.Text = hexFile;
+                gui.Dialogs.Answer = DialogResult.Cancel;
+                Gui.Call(form, "_BtnSelectFile_Click", null, EventArgs.Empty);
+                Assert.Equal(hexFile, path.Text);
+                Assert.True(Gui.Field<Button>(form, "_BtnUpdate").Enabled);
             }
+            File.Delete(hexFile);
         }
 
         [Fact]
