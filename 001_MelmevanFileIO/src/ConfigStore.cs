@@ -39,8 +39,8 @@ namespace Melmevan.FileIO
         public void Clear()
         {
             _configSource = new IniConfigSource();
-            // Section and option lookups ignore case, so "[Main]" and "[main]" resolve to the same
-            // section.
+            // Option lookups ignore case. Section names are matched exactly, so "[Main]" and "[main]"
+            // are two sections.
             _configSource.CaseSensitive = false; // options are not case sensitive
         }
 
@@ -118,7 +118,12 @@ namespace Melmevan.FileIO
         /// </summary>        
         public override string ToString()
         {
-            return _configSource.ToString();
+            // Nini's ToString and Save(TextWriter) leave a writer whose finalizer throws and ends the
+            // process, so the text is written through Save(Stream). That forgets the file the source
+            // was loaded from, so Save() without a path fails afterwards.
+            var stream = new MemoryStream();
+            _configSource.Save(stream);
+            return System.Text.Encoding.UTF8.GetString(stream.ToArray());
         }
         /// <summary>
         /// Checks if 2 ConfigStores are the same
@@ -142,12 +147,8 @@ namespace Melmevan.FileIO
         public bool Equals(ConfigStore configStore)
         {
             // null-Check
-            if (_configSource == null)
+            if (configStore == null)
             {
-                    // Only the local source is checked for null. A null configStore argument
-                    // throws here or on the next line.
-                    if (configStore._configSource == null)
-                        return true;
                 return false;
             }
             // check if the sections are the same
@@ -155,8 +156,7 @@ namespace Melmevan.FileIO
             string[] configStoreSections = configStore.EnumerateSections().ToArray();
 
             // Sections, options and values are compared as sets, so order does not matter. Values
-            // are only checked for local strings being contained in the other store's strings, so
-            // extra values on the other side still compare equal.
+            // are checked both ways, so extra values on either side compare unequal.
             if (!(localSections.Count() == configStoreSections.Count()))
                 return false;
 
@@ -189,8 +189,8 @@ namespace Melmevan.FileIO
                     string[] strings = GetStrings(section, option);
                     string[] configStoreStrings = configStore.GetStrings(section, option);
 
-                    // iterate all local strings and check if they exist in the configStoreStrings
-                    if (strings.Any(s => !configStoreStrings.Contains(s)))
+                    // iterate all local strings and check if they exist in the configStoreStrings, and back
+                    if (strings.Any(s => !configStoreStrings.Contains(s)) || configStoreStrings.Any(s => !strings.Contains(s)))
                     {
                         return false;
                     }
@@ -200,16 +200,16 @@ namespace Melmevan.FileIO
         }
 
         /// <summary>
-        /// HashCode of underlying CofigSource
+        /// HashCode of the section names, which Equals compares
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
             if (_configSource != null)
             {
-                // This hashes the IniConfigSource reference, so two stores that Equals treats as
-                // equal usually get different hash codes.
-                return _configSource.GetHashCode();
+                // Equals compares the section names as a set, so their hash codes are combined
+                // regardless of order.
+                return EnumerateSections().Aggregate(0, (hash, section) => hash ^ section.GetHashCode());
             }
             return 0;
         }
@@ -533,9 +533,7 @@ namespace Melmevan.FileIO
             if (!string.IsNullOrEmpty(value))
             {
                 value = value.Trim();
-                // Braces only count as a list when a comma is also present. "{a}" therefore goes
-                // down the plain path and keeps its braces.
-                if (value.StartsWith("{") && value.IndexOf(',') != -1) // braced definitions
+                if (value.StartsWith("{")) // braced definitions
                 {
                     // This strips braces, single quotes and spaces from both ends. A quote inside
                     // the first or last item goes too if it touches the edge.
@@ -709,9 +707,7 @@ namespace Melmevan.FileIO
             }
             catch (Exception e)
             {
-                // Only the message is kept, and the inner exception is dropped. The message goes
-                // through string.Format, so braces in it can break formatting.
-                throw new FormatException(string.Format("while parsing table {1} in [{0}]: " + e.Message, section, prefix));
+                throw new FormatException(string.Format("while parsing table {1} in [{0}]: {2}", section, prefix, e.Message), e);
             }
 
             if (headers == null)
@@ -749,10 +745,10 @@ namespace Melmevan.FileIO
                 }
             }
 
-            // Only the first row's width is checked against the headers. A shorter later row
-            // throws an IndexOutOfRangeException in the loop below.
-            if (headers.Length != objectTable[0].Length)
-                throw new FormatException(string.Format("while parsing table {1} in [{0}]: number of columns {2}, expected {3}", section, prefix, objectTable[0].Length, headers.Length));
+            // Every row's width is checked against the headers.
+            object[] badRow = objectTable.FirstOrDefault(r => r.Length != headers.Length);
+            if (badRow != null)
+                throw new FormatException(string.Format("while parsing table {1} in [{0}]: number of columns {2}, expected {3}", section, prefix, badRow.Length, headers.Length));
             var table = new DataTable(section);
 
             for (var i = 0; i < headers.Length; i++)
@@ -822,12 +818,9 @@ namespace Melmevan.FileIO
 
             bool foundInSubsection = false;
 
-            if (HasSection(section + "." + subSection))
+            if (HasOption(section + "." + subSection, option))
             {
                 stringResult = Get(section + "." + subSection, option, stringResult);
-                // This is set whenever the subsection exists, even if it lacks the option. The
-                // error message may then name the subsection although the value came from
-                // elsewhere.
                 foundInSubsection = true;
             }
 
@@ -835,10 +828,8 @@ namespace Melmevan.FileIO
 
             try
             {
-                // Convert.ChangeType uses the current culture, while the default was formatted
-                // invariantly. A default of 1.5 can therefore fail to parse under a comma-decimal
-                // culture.
-                result = (T)Convert.ChangeType(stringResult.Trim(), typeof(T));
+                // The text is parsed invariantly, as the default was formatted.
+                result = (T)Convert.ChangeType(stringResult.Trim(), typeof(T), CultureInfo.InvariantCulture);
             }
             catch (Exception ex)
             {
@@ -872,6 +863,9 @@ namespace Melmevan.FileIO
             // This writes a Headers option, which GetDataTable reads back first, so the table
             // round-trips with its column names.
             Set(section, "Headers", string.Join(",", headers));
+            // The rows of an earlier table (prefix and a number) go first, so none is left over.
+            foreach (string option in GetOptions(section).Where(o => Regex.IsMatch(o, "^" + Regex.Escape(prefix) + "[0-9]+$")))
+                RemoveOption(section, option);
             // One buffer is reused for every row and joined right away, so no row keeps a
             // reference to it.
             string[] values = new string[table.Columns.Count];
@@ -882,7 +876,7 @@ namespace Melmevan.FileIO
                     values[i] = _parser.FromObject(table.Rows[row][i]);
                 }
                 // Rows are named prefix0, prefix1 and so on, which PrefixNumberComparer sorts
-                // numerically. Rows from an earlier, longer table are not removed.
+                // numerically.
                 Set(section, prefix + row, string.Join(",", values));
             }
         }
@@ -975,7 +969,7 @@ namespace Melmevan.FileIO
         /// </summary>
         public void Save(TextWriter writer)
         {
-            _configSource.Save(writer);
+            writer.Write(ToString());
         }
 
         /// <summary>
@@ -1012,7 +1006,7 @@ namespace Melmevan.FileIO
                         }
                         else
                         {
-                            _configSource.Merge(new IniConfigSource(absoluteFilePath));
+                            _configSource.Merge(new IniConfigSource(absoluteFilePath) { CaseSensitive = _configSource.CaseSensitive });
                         }
                     }
                     catch (Exception ex)
@@ -1089,9 +1083,8 @@ namespace Melmevan.FileIO
                 {
                     return lnum.CompareTo(rnum);
                 }
-                // Mixed pairs, with one numeric and one not, fall back to culture-sensitive string
-                // comparison.
-                return lhs.CompareTo(rhs);
+                // Mixed pairs, with one numeric and one not, fall back to ordinal string comparison.
+                return string.CompareOrdinal(lhs, rhs);
             }
         }
     } // class

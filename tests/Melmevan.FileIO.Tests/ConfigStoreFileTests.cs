@@ -46,6 +46,20 @@ namespace Melmevan.FileIO.Tests
         }
 
         [Fact]
+        public void MergedFilesLookUpOptionsIgnoringCase()
+        {
+            Write("a.ini", "[S]\nv = a\n");
+            Write("b.ini", "[Extra]\nMode = b\n");
+            Write("main.ini", "[Includes]\nFile1 = b.ini\n");
+            ConfigStore read = new ConfigStore(), included = new ConfigStore(), merged = new ConfigStore();
+            read.Read(_dir, "a.ini", "b.ini");
+            included.Read(_dir, "main.ini");
+            merged.Merge(Path.Combine(_dir.FullName, "b.ini"));
+            foreach (var store in new[] { read, included, merged })
+                Assert.Equal("b", store.Get("Extra", "mode"));
+        }
+
+        [Fact]
         public void SavedFileReadsBack()
         {
             ConfigStoreTests.Written().Save(Path.Combine(_dir.FullName, "out.ini"));

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using Melmevan.FileIO;
 using Xunit;
@@ -40,6 +41,43 @@ namespace Melmevan.FileIO.Tests
             var writer = new StringWriter();
             Written().Save(writer);
             AssertWritten(ConfigStoreFactory.ParseText(writer.ToString()));
+        }
+
+        // Nini's Save(TextWriter) closes the writer; a Nini writer left for the finalizer closes it
+        // again there and throws (Mono dies of it, the test host ignores it).
+        sealed class CloseCountingWriter : StringWriter
+        {
+            public int Closed;
+            protected override void Dispose(bool disposing) { Closed++; base.Dispose(disposing); }
+        }
+
+        [Fact]
+        public void WritingTextLeavesNoWriterForTheFinalizer()
+        {
+            var store = Parse("[A]", "x = 1");
+            var writer = new CloseCountingWriter();
+            store.Save(writer);
+            Assert.Equal("[A]\r\nx = 1\r\n", writer.ToString());
+            Assert.Equal(writer.ToString(), store.ToString());
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(writer.Closed < 2);
+        }
+
+        [Fact]
+        public void EqualsComparesValuesBothWaysAndNullIsUnequal()
+        {
+            Assert.False(Parse("[S]", "x = 1").Equals(Parse("[S]", "x = 1, 2")));
+            Assert.False(Parse("[S]", "x = 1, 2").Equals(Parse("[S]", "x = 1")));
+            Assert.False(Parse("[S]").Equals((ConfigStore)null));
+        }
+
+        [Fact]
+        public void EqualStoresHaveEqualHashCodes()
+        {
+            ConfigStore a = Parse("[A]", "x = 1", "[B]"), b = Parse("[B]", "[A]", "x = 1");
+            Assert.True(a.Equals(b));
+            Assert.Equal(a.GetHashCode(), b.GetHashCode());
         }
 
         [Fact]
@@ -83,6 +121,7 @@ namespace Melmevan.FileIO.Tests
         [Theory]
         [InlineData(@"{a, b, c}", new[] { "a", "b", "c" })]
         [InlineData(@"a\,b,c", new[] { "a,b", "c" })]
+        [InlineData("{5}", new[] { "5" })]
         public void GetStringsSplitsLists(string value, string[] expected)
         {
             Assert.Equal(expected, Parse("[S]", "v = " + value).GetStrings("S", "v"));
@@ -103,6 +142,13 @@ namespace Melmevan.FileIO.Tests
         }
 
         [Fact]
+        public void GetStringTableOrdersUnnumberedRowsOrdinally()
+        {
+            var table = Parse("[T]", "Rowa = 1", "RowB = 2").GetStringTable("T", "Row");
+            Assert.Equal(new[] { "2", "1" }, Array.ConvertAll(table, row => row[0]));
+        }
+
+        [Fact]
         public void GetObjectTableConvertsToGivenTypes()
         {
             var table = Table().GetObjectTable("T", "Row", new[] { typeof(long), typeof(double), typeof(string) });
@@ -116,6 +162,15 @@ namespace Melmevan.FileIO.Tests
             Assert.Equal(new[] { typeof(int), typeof(double), typeof(string) },
                 new[] { table.Columns[0].DataType, table.Columns[1].DataType, table.Columns[2].DataType });
             Assert.Equal(new object[] { 2, 2.5, "y" }, table.Rows[1].ItemArray);
+        }
+
+        [Fact]
+        public void GetDataTableThrowsFormatExceptionForBadCellOrShortRow()
+        {
+            var e = Assert.Throws<FormatException>(() => Parse("[T]", "Row1 = x{").GetDataTable("T", "Row", new[] { typeof(bool) }, null));
+            Assert.Contains("'x{'", e.Message);
+            Assert.NotNull(e.InnerException);
+            Assert.Throws<FormatException>(() => Parse("[T]", "Row1 = 1, 2", "Row2 = 3").GetDataTable("T", "Row"));
         }
 
         [Fact]
@@ -134,6 +189,21 @@ namespace Melmevan.FileIO.Tests
             Assert.Equal(new object[] { "b", 2, 2.5 }, table.Rows[1].ItemArray);
         }
 
+        [Fact]
+        public void ShorterDataTableReplacesEarlierRows()
+        {
+            var store = Parse("[T]", "other = 9");
+            foreach (int rows in new[] { 3, 1 })
+            {
+                var written = new DataTable();
+                written.Columns.Add("N", typeof(int));
+                for (int i = 0; i < rows; i++) written.Rows.Add(i);
+                store.Set("T", "Row", written);
+            }
+            Assert.Equal(1, store.GetDataTable("T", "Row").Rows.Count);
+            Assert.Equal("9", store.Get("T", "other"));
+        }
+
         [Theory]
         [InlineData("", 1)]
         [InlineData("[S]\nv = 2\n[S.sub]\nw = 0", 2)]
@@ -143,10 +213,29 @@ namespace Melmevan.FileIO.Tests
             Assert.Equal(expected, ConfigStoreFactory.ParseText(text).GetFallbackValue("S", "sub", "v", 1));
         }
 
-        [Fact]
-        public void GetFallbackValueWithInvalidValueThrows()
+        [Theory]
+        [InlineData("[S]\nv = abc", "[S].v")]
+        [InlineData("[S]\nv = abc\n[S.sub]\nw = 0", "[S].v")]
+        [InlineData("[S]\nv = 2\n[S.sub]\nv = abc", "[S.sub].v")]
+        public void GetFallbackValueWithInvalidValueThrowsNamingItsSection(string text, string named)
         {
-            Assert.Throws<FormatException>(() => Parse("[S]", "v = abc").GetFallbackValue("S", "sub", "v", 1));
+            var e = Assert.Throws<FormatException>(() => ConfigStoreFactory.ParseText(text).GetFallbackValue("S", "sub", "v", 1));
+            Assert.Contains(named, e.Message);
+        }
+
+        [Fact]
+        public void GetFallbackValueParsesDefaultInvariantly()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(1.5, new ConfigStore().GetFallbackValue("S", "sub", "v", 1.5));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }
