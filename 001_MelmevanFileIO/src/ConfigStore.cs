@@ -120,9 +120,11 @@ namespace Melmevan.FileIO
         {
             // Nini's ToString and Save(TextWriter) leave a writer whose finalizer throws and ends the
             // process, so the text is written through Save(Stream). That forgets the file the source
-            // was loaded from, so Save() without a path fails afterwards.
+            // was loaded from, which is handed back so that Save() still writes there.
+            string savePath = _configSource.SavePath;
             var stream = new MemoryStream();
             _configSource.Save(stream);
+            typeof(IniConfigSource).GetField("savePath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_configSource, savePath);
             return System.Text.Encoding.UTF8.GetString(stream.ToArray());
         }
         /// <summary>

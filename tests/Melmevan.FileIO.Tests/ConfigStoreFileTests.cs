@@ -67,5 +67,17 @@ namespace Melmevan.FileIO.Tests
             store.Read(_dir, "out.ini");
             ConfigStoreTests.AssertWritten(store);
         }
+
+        [Fact]
+        public void SaveWritesBackToTheFileReadEvenAfterToString()
+        {
+            Write("a.ini", "[S]\nv = a\n");
+            var store = new ConfigStore();
+            store.Read(_dir, "a.ini");
+            Assert.Contains("v = a", store.ToString());
+            store.Set("S", "v", "b");
+            store.Save();
+            Assert.Equal("b", ConfigStoreFactory.ParseText(File.ReadAllText(Path.Combine(_dir.FullName, "a.ini"))).Get("S", "v"));
+        }
     }
 }
