@@ -4,6 +4,7 @@ using Melmevan.SHDLC;
 using Melmevan.SHDLC.SFC5xxx;
 using System.Windows.Forms;
 using System.ComponentModel;
+using System.Globalization;
 
 namespace SFC5xxx_GuiComponents
 {
@@ -107,18 +108,18 @@ namespace SFC5xxx_GuiComponents
 
                 info.MediumDescription = _TbxGasName.Text;
                 info.MediumId = uint.Parse(_TbxGasId.Text.Trim());
-                info.FullscaleFlow = float.Parse(_TbxFullscaleFlow.Text.Trim());
+                info.FullscaleFlow = float.Parse(_TbxFullscaleFlow.Text.Trim(), CultureInfo.InvariantCulture);
                 info.MediumUnit = new MediumUnit((UnitPrefix)_CbxUnitPrefix.SelectedItem, (Unit)_CbxUnit.SelectedItem, (UnitTimebase)_CbxUnitTimebase.SelectedItem);
                 if (((ShdlcDevice)_Connector.Device).IsFirmwareOnDeviceNewerThan(1, 2))
                 {
                     info.InitialCalibConditions.Company = _TbxInitCalCompany.Text;
                     info.InitialCalibConditions.Operator = _TbxInitCalOperator.Text;
-                    info.InitialCalibConditions.TemperatureC = float.Parse(_TbxInitCalTemp.Text.Trim());
+                    info.InitialCalibConditions.TemperatureC = float.Parse(_TbxInitCalTemp.Text.Trim(), CultureInfo.InvariantCulture);
                     info.InitialCalibConditions.IsRealGasCalib = _CbxInitCalRealGas.Checked;
-                    info.InitialCalibConditions.InletPressureBar = float.Parse(_TbxInitCalInletPressure.Text.Trim());
-                    info.InitialCalibConditions.DiffPressureBar = float.Parse(_TbxInitCalDiffPressure.Text.Trim());
-                    info.InitialCalibConditions.AccuracyPercentOfSetpoint = float.Parse(_TbxInitCalAccuracySetpoint.Text.Trim());
-                    info.InitialCalibConditions.AccuracyPercentOfFullscale = float.Parse(_TbxInitCalAccuracyFullscale.Text.Trim());
+                    info.InitialCalibConditions.InletPressureBar = float.Parse(_TbxInitCalInletPressure.Text.Trim(), CultureInfo.InvariantCulture);
+                    info.InitialCalibConditions.DiffPressureBar = float.Parse(_TbxInitCalDiffPressure.Text.Trim(), CultureInfo.InvariantCulture);
+                    info.InitialCalibConditions.AccuracyPercentOfSetpoint = float.Parse(_TbxInitCalAccuracySetpoint.Text.Trim(), CultureInfo.InvariantCulture);
+                    info.InitialCalibConditions.AccuracyPercentOfFullscale = float.Parse(_TbxInitCalAccuracyFullscale.Text.Trim(), CultureInfo.InvariantCulture);
                     info.InitialCalibConditions.DateAndTime = new DateTime(Convert.ToInt32(_TbxInitCalYear.Text), Convert.ToInt32(_TbxInitCalMonth.Text), Convert.ToInt32(_TbxInitCalDay.Text), Convert.ToInt32(_TbxInitCalHour.Text), Convert.ToInt32(_TbxInitCalMinute.Text), 0);
                     // Recalibration conditions always start empty, with the date at
                     // DateTime.MinValue.
@@ -190,7 +191,7 @@ namespace SFC5xxx_GuiComponents
                     throw new Exception("Gas name is limited to 127 characters.");
                 }
                 float flow;
-                if (!float.TryParse(_TbxFullscaleFlow.Text, out flow))
+                if (!float.TryParse(_TbxFullscaleFlow.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                 {
                     throw new Exception("The fullscale flow is not a valid floatingpoint number (note to use decimal point and not comma).");
                 }
@@ -221,15 +222,15 @@ namespace SFC5xxx_GuiComponents
                     }
                     // The flow variable is reused as a scratch value here. The fullscale flow was
                     // already checked above and is not needed again.
-                    if (!float.TryParse(_TbxInitCalTemp.Text, out flow))
+                    if (!float.TryParse(_TbxInitCalTemp.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                     {
                         throw new Exception("The calibration temperature is not a valid floatingpoint number (note to use decimal point and not comma).");
                     }
-                    if (!float.TryParse(_TbxInitCalInletPressure.Text, out flow))
+                    if (!float.TryParse(_TbxInitCalInletPressure.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                     {
                         throw new Exception("The inlet pressure is not a valid floatingpoint number (note to use decimal point and not comma).");
                     }
-                    if (!float.TryParse(_TbxInitCalDiffPressure.Text, out flow))
+                    if (!float.TryParse(_TbxInitCalDiffPressure.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                     {
                         throw new Exception("The differential pressure is not a valid floatingpoint number (note to use decimal point and not comma).");
                     }
@@ -238,7 +239,7 @@ namespace SFC5xxx_GuiComponents
                     {
                         throw new Exception("The differential pressure (pressure from inlet to outlet) must be > 0.0.");
                     }
-                    if (!float.TryParse(_TbxInitCalAccuracySetpoint.Text, out flow))
+                    if (!float.TryParse(_TbxInitCalAccuracySetpoint.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                     {
                         throw new Exception("The setpoint accuracy is not a valid floatingpoint number (note to use decimal point and not comma).");
                     }
@@ -246,7 +247,7 @@ namespace SFC5xxx_GuiComponents
                     {
                         throw new Exception("The setpoint accuracy must be >= 0.0.");
                     }
-                    if (!float.TryParse(_TbxInitCalAccuracyFullscale.Text, out flow))
+                    if (!float.TryParse(_TbxInitCalAccuracyFullscale.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out flow))
                     {
                         throw new Exception("The fullscale accuracy is not a valid floatingpoint number (note to use decimal point and not comma).");
                     }

@@ -55,6 +55,19 @@ namespace SFC5xxx_GuiComponents
 			base.OnVisibleChanged(e);
 		}
 
+		/// <summary>
+		/// Closing the dialog other than with Start (title-bar close included) undoes the edits as
+		/// Abort does.
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			if (DialogResult != DialogResult.OK)
+			{
+				_BtnAbort_Click(this, e);
+			}
+			base.OnFormClosing(e);
+		}
+
 		#region " Event Handler "
 
 		/// <summary>

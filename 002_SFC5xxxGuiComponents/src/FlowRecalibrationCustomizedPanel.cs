@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Drawing;
 using Melmevan.SHDLC.SFC5xxx;
@@ -86,7 +87,7 @@ namespace SFC5xxx_GuiComponents
 
             _LinearizationSamplingPointsBackup = new List<LinearizationSamplingPoint>();
 
-            _MeasureUpdateTimer = new System.Windows.Forms.Timer();
+            _MeasureUpdateTimer = new System.Windows.Forms.Timer(components);   // stopped and disposed with the panel
             _MeasureUpdateTimer.Tick += new EventHandler(MeasureReadHandler);
             _MeasureUpdateTimer.Interval = 250;
 
@@ -245,8 +246,8 @@ namespace SFC5xxx_GuiComponents
 
                     for (int i = 0; i < config.SamplingPoints.Count; i++)
                     {
-                        _DataGridSamplingPoints.Rows[i].Cells[1].Value = (physicalCorrection * config.SamplingPoints[i].x).ToString("G6");
-                        _DataGridSamplingPoints.Rows[i].Cells[2].Value = (physicalCorrection * config.SamplingPoints[i].y).ToString("G6");
+                        _DataGridSamplingPoints.Rows[i].Cells[1].Value = (physicalCorrection * config.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
+                        _DataGridSamplingPoints.Rows[i].Cells[2].Value = (physicalCorrection * config.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
                     }
                 }
 
@@ -366,10 +367,9 @@ namespace SFC5xxx_GuiComponents
 
         private float GetFloatFromCell(int aRow, DataColumn aColumn)
         {
-            // Uses float.Parse with the current culture. It is only called for cells that
-            // CheckCellContent classified as ValidFloat, which uses the same culture through
-            // TryParse.
-            return float.Parse(_DataGridSamplingPoints.Rows[aRow].Cells[(int)aColumn].Value.ToString().Trim());
+            // Parses invariantly. It is only called for cells that CheckCellContent classified as
+            // ValidFloat, which reads them the same way through TryParse.
+            return float.Parse(_DataGridSamplingPoints.Rows[aRow].Cells[(int)aColumn].Value.ToString().Trim(), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace SFC5xxx_GuiComponents
             }
 
             float floatValue;
-            if (float.TryParse(aCellContent.Trim(), out floatValue) == true)
+            if (float.TryParse(aCellContent.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out floatValue) == true)
             {
                 return TypeOfCellContent.ValidFloat;
             }
@@ -587,6 +587,7 @@ namespace SFC5xxx_GuiComponents
             // Cancel is enabled again only at the end of a completed start sequence.
             _BtnCancel.Enabled = false;
             bool mean0Measured = false;
+            bool linearizationOff = false;
 
             try
             {
@@ -631,6 +632,7 @@ namespace SFC5xxx_GuiComponents
                 // Linearization is turned off so that measured flow is the raw sensor value. This
                 // is the x axis of the new table.
                 _Connector.Device.McbFlowLinearizationConfiguration = new FlowLinearizationConfig(FlowLinearizationType.none);
+                linearizationOff = true;
 
                 _DataGridSamplingPoints.Rows[0].Cells[2].Style.BackColor = Color.LightGreen;
                 _DataGridSamplingPoints.Rows[0].Cells[1].Style.BackColor = Color.LightGreen;
@@ -705,7 +707,7 @@ namespace SFC5xxx_GuiComponents
                         {
 
                             // Add measured mean flow to the data grid.
-                            _DataGridSamplingPoints.Rows[0].Cells[1].Value = average.ToString(_FormatString);
+                            _DataGridSamplingPoints.Rows[0].Cells[1].Value = average.ToString(_FormatString, CultureInfo.InvariantCulture);
                             // Row 0 is fixed to the measured mean, with reference 0, and is made
                             // read-only. It is stored as an int, which CheckCellContent turns into
                             // "0" and accepts as a float.
@@ -746,8 +748,8 @@ namespace SFC5xxx_GuiComponents
                 _LblLutState.Text = "Flow correction disabled!";
                 _LblLutState.BackColor = System.Drawing.Color.Red;
                 _LblLutStateBack.BackColor = System.Drawing.Color.Red;
-                // The state changes only after every step succeeded. An exception on the way
-                // leaves _State as it was.
+                // The state changes here only after every step succeeded. An exception on the
+                // way goes to the catch below, which undoes a switched-off flow correction.
                 _State = States.Recalibration;
                 _BtnStartOrWriteToDevice.Text = "Write to Device";
                 _BtnCancel.Enabled = true;
@@ -757,6 +759,12 @@ namespace SFC5xxx_GuiComponents
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // A failure after the flow correction was switched off is undone as Cancel does.
+                if (linearizationOff)
+                {
+                    _State = States.Recalibration;
+                    CancelCalibration();
+                }
             }
             finally
             {
@@ -769,11 +777,12 @@ namespace SFC5xxx_GuiComponents
         /// Converts the grid into a device table and leaves recalibration. At least 2 valid points
         /// produce a linearized table. Fewer points lead to the choice of disabling the table or
         /// staying in recalibration. Incomplete or illegal rows throw, the message is shown, and
-        /// nothing is written.
+        /// nothing is written. Outside Recalibration (CheckMode, or Undefined after a failed setup)
+        /// it does nothing.
         /// </summary>
         private void StopCalibAndWriteDataToDevice()
         {
-            if (_State == States.CheckMode)
+            if (_State != States.Recalibration)
             {
                 return;
             }
@@ -1005,8 +1014,8 @@ namespace SFC5xxx_GuiComponents
                 switch (aEventReason)
                 {
                     case AppEventNotifier.AppEventType.DeviceWillDisconnect:
-                        // Writes the grid before the connection goes away. In CheckMode this call
-                        // returns at once.
+                        // Writes the grid before the connection goes away. Outside Recalibration
+                        // this call returns at once.
                         StopCalibAndWriteDataToDevice();
                         StopMeasureUpdate();
                         _Connector.Device.Reset();
@@ -1116,8 +1125,8 @@ namespace SFC5xxx_GuiComponents
             // Numeric values sort before non-numeric values, such as blank cells. Two non-numeric
             // values compare equal.
             float value1, value2;
-            bool xisnum = float.TryParse(e.CellValue1.ToString(), out value1);
-            bool yisnum = float.TryParse(e.CellValue2.ToString(), out value2);
+            bool xisnum = float.TryParse(e.CellValue1.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out value1);
+            bool yisnum = float.TryParse(e.CellValue2.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out value2);
 
             if (xisnum && yisnum != false)
             {
@@ -1179,13 +1188,13 @@ namespace SFC5xxx_GuiComponents
                     {
                         // The result is stored as G6 text, so repeated toggling can round the last
                         // digits.
-                        _DataGridSamplingPoints.Rows[rowIndex].Cells["MfcSetpoint"].Value = (GetFloatFromCell(rowIndex, DataColumn.MfcSetpoint) * correctionFactor).ToString("G6");
+                        _DataGridSamplingPoints.Rows[rowIndex].Cells["MfcSetpoint"].Value = (GetFloatFromCell(rowIndex, DataColumn.MfcSetpoint) * correctionFactor).ToString("G6", CultureInfo.InvariantCulture);
                     }
 
                     // Update flow value.
                     if (CheckCellContent(rowIndex, DataColumn.FlowReference) == TypeOfCellContent.ValidFloat)
                     {
-                        _DataGridSamplingPoints.Rows[rowIndex].Cells["FlowReference"].Value = (GetFloatFromCell(rowIndex, DataColumn.FlowReference) * correctionFactor).ToString("G6");
+                        _DataGridSamplingPoints.Rows[rowIndex].Cells["FlowReference"].Value = (GetFloatFromCell(rowIndex, DataColumn.FlowReference) * correctionFactor).ToString("G6", CultureInfo.InvariantCulture);
                     }
                 }
 
@@ -1219,8 +1228,7 @@ namespace SFC5xxx_GuiComponents
                 // continue to next case statement
                 case DataColumn.FlowReference:
                     // Only non-numeric text is rejected. Blank input is allowed, so a row can be
-                    // cleared by editing. Parsing uses the current culture, which the message
-                    // assumes uses a dot.
+                    // cleared by editing. Parsing is invariant, with the dot the message asks for.
                     if (CheckCellContent(e.FormattedValue.ToString()) == TypeOfCellContent.String)
                     {
                         MessageBox.Show("The following entered value is not a valid float:" +
@@ -1258,20 +1266,45 @@ namespace SFC5xxx_GuiComponents
             }
             _CellValueIsChanging = true;
 
-            DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
-
-            switch (column)
+            // The guard is cleared in finally, so a failed device write does not block later edits.
+            try
             {
-                case DataColumn.SetpointActive:
+                DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
 
-                    // Checking a box makes it the only active row. If its setpoint cell holds a
-                    // number, that value is sent to the device in the current view's scaling.
-                    // Unchecking sends setpoint 0.
-                    if ((bool)_DataGridSamplingPoints.Rows[e.RowIndex].Cells[(int)DataColumn.SetpointActive].Value == true)
-                    {
-                        SetSetpointActiveCheckbox(e.RowIndex);
+                switch (column)
+                {
+                    case DataColumn.SetpointActive:
 
-                        if (CheckCellContent(e.RowIndex, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat)
+                        // Checking a box makes it the only active row. If its setpoint cell holds a
+                        // number, that value is sent to the device in the current view's scaling.
+                        // Unchecking sends setpoint 0.
+                        if ((bool)_DataGridSamplingPoints.Rows[e.RowIndex].Cells[(int)DataColumn.SetpointActive].Value == true)
+                        {
+                            SetSetpointActiveCheckbox(e.RowIndex);
+
+                            if (CheckCellContent(e.RowIndex, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat)
+                            {
+                                if (_RbtnPhysical.Checked == true)
+                                {
+                                    _Connector.Device.SetSetpoint(GetFloatFromCell(e.RowIndex, DataColumn.MfcSetpoint), DataScaling.Physical);
+                                }
+                                else
+                                {
+                                    _Connector.Device.SetSetpoint(GetFloatFromCell(e.RowIndex, DataColumn.MfcSetpoint), DataScaling.Normalized);
+                                }
+                            }
+                        }
+                        else
+                        {
+                            SetSetpointActiveCheckbox(-1);
+                            _Connector.Device.SetSetpoint(0, DataScaling.Normalized);
+                        }
+                        break;
+
+                    case DataColumn.MfcSetpoint:
+
+                        // Editing a setpoint updates the device only if that row is the active one.
+                        if (IsSetpointActive(e.RowIndex) && CheckCellContent(e.RowIndex, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat)
                         {
                             if (_RbtnPhysical.Checked == true)
                             {
@@ -1282,38 +1315,19 @@ namespace SFC5xxx_GuiComponents
                                 _Connector.Device.SetSetpoint(GetFloatFromCell(e.RowIndex, DataColumn.MfcSetpoint), DataScaling.Normalized);
                             }
                         }
-                    }
-                    else
-                    {
-                        SetSetpointActiveCheckbox(-1);
-                        _Connector.Device.SetSetpoint(0, DataScaling.Normalized);
-                    }
-                    break;
-
-                case DataColumn.MfcSetpoint:
-
-                    // Editing a setpoint updates the device only if that row is the active one.
-                    if (IsSetpointActive(e.RowIndex) && CheckCellContent(e.RowIndex, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat)
-                    {
-                        if (_RbtnPhysical.Checked == true)
-                        {
-                            _Connector.Device.SetSetpoint(GetFloatFromCell(e.RowIndex, DataColumn.MfcSetpoint), DataScaling.Physical);
-                        }
-                        else
-                        {
-                            _Connector.Device.SetSetpoint(GetFloatFromCell(e.RowIndex, DataColumn.MfcSetpoint), DataScaling.Normalized);
-                        }
-                    }
-                    // The graph is redrawn from all rows, and incomplete rows are tolerated.
-                    UpdateGraph(GetSamplingPointsFromDataGrid(false));
-                    break;
-                case DataColumn.FlowReference:
-                    UpdateGraph(GetSamplingPointsFromDataGrid(false));
-                    break;
-                default: throw new Exception("FlowRecalibrationForm._DataGridSamplingPoints_CellValueChanged: Unknown DataColumn enum value.");
+                        // The graph is redrawn from all rows, and incomplete rows are tolerated.
+                        UpdateGraph(GetSamplingPointsFromDataGrid(false));
+                        break;
+                    case DataColumn.FlowReference:
+                        UpdateGraph(GetSamplingPointsFromDataGrid(false));
+                        break;
+                    default: throw new Exception("FlowRecalibrationForm._DataGridSamplingPoints_CellValueChanged: Unknown DataColumn enum value.");
+                }
             }
-
-            _CellValueIsChanging = false;
+            finally
+            {
+                _CellValueIsChanging = false;
+            }
         }
 
         private void _DataGridSamplingPoints_KeyDown(object sender, KeyEventArgs e)

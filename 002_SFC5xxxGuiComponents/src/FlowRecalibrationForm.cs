@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Melmevan.SHDLC;
 using Melmevan.SHDLC.SFC5xxx;
@@ -278,11 +279,11 @@ namespace SFC5xxx_GuiComponents {
                 _TbxCalibCondCompany.Text = calObj.Company;
                 _TbxCalibCondOperator.Text = calObj.Operator;
                 // "G5" keeps five significant digits, e.g. 23.456789 is shown as 23.457.
-                _TbxCalibCondTemp.Text = calObj.TemperatureC.ToString("G5");
-                _TbxCalibCondInletPressure.Text = calObj.InletPressureBar.ToString("G5");
-                _TbxCalibCondDiffPressure.Text = calObj.DiffPressureBar.ToString("G5");
-                _TbxCalibCondAccuracyFullscale.Text = calObj.AccuracyPercentOfFullscale.ToString("G5");
-                _TbxCalibCondAccuracySetpoint.Text = calObj.AccuracyPercentOfSetpoint.ToString("G5");
+                _TbxCalibCondTemp.Text = calObj.TemperatureC.ToString("G5", CultureInfo.InvariantCulture);
+                _TbxCalibCondInletPressure.Text = calObj.InletPressureBar.ToString("G5", CultureInfo.InvariantCulture);
+                _TbxCalibCondDiffPressure.Text = calObj.DiffPressureBar.ToString("G5", CultureInfo.InvariantCulture);
+                _TbxCalibCondAccuracyFullscale.Text = calObj.AccuracyPercentOfFullscale.ToString("G5", CultureInfo.InvariantCulture);
+                _TbxCalibCondAccuracySetpoint.Text = calObj.AccuracyPercentOfSetpoint.ToString("G5", CultureInfo.InvariantCulture);
                 // The date is split over five boxes and rebuilt with seconds 0 when writing.
                 _TbxCalibCondYear.Text = calObj.DateAndTime.Year.ToString();
                 _TbxCalibCondMonth.Text = calObj.DateAndTime.Month.ToString();
@@ -316,8 +317,8 @@ namespace SFC5xxx_GuiComponents {
                 for(int i = 0; i < currentLutConfig.SamplingPoints.Count; i++) {
                     // This can't be a SetpointActive/FlowCorrection pair since these booleans are not stored anymore.
                     // The SetpointActive shows the current flow setpoint.
-                    _DataGridSamplingPoints.Rows[i].Cells[1].Value = (scaling * currentLutConfig.SamplingPoints[i].x).ToString("G6");
-                    _DataGridSamplingPoints.Rows[i].Cells[2].Value = (scaling * currentLutConfig.SamplingPoints[i].y).ToString("G6");
+                    _DataGridSamplingPoints.Rows[i].Cells[1].Value = (scaling * currentLutConfig.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
+                    _DataGridSamplingPoints.Rows[i].Cells[2].Value = (scaling * currentLutConfig.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
                 }
                 break;
             case FlowLinearizationType.INACTIVE:
@@ -351,14 +352,14 @@ namespace SFC5xxx_GuiComponents {
         /// <param name="aCellContent">String to be checked.</param>
         /// <returns>Type of content.</returns>
         private TypeOfCellContent CheckCellContent(string aCellContent) {
-            // Whitespace only counts as empty. float.TryParse here uses the current culture's
-            // number format.
+            // Whitespace only counts as empty. Numbers are read invariantly, with a dot as the
+            // decimal point, as the grid's prompt asks, whatever the current culture.
             if(aCellContent.Trim() == "") {
                 return TypeOfCellContent.EmptyString;
             }
             else {
                 float dummy;
-                if(float.TryParse(aCellContent.Trim(), out dummy)) {
+                if(float.TryParse(aCellContent.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out dummy)) {
                     return TypeOfCellContent.ValidFloat;
                 }
                 else {
@@ -440,7 +441,7 @@ namespace SFC5xxx_GuiComponents {
         private float GetFloatFromCell(int aRow, DataColumn aColumn) {
             // Only call this after CheckCellContent returned ValidFloat for the cell; otherwise
             // float.Parse throws.
-            return float.Parse(_DataGridSamplingPoints.Rows[(int)aRow].Cells[(int)aColumn].Value.ToString().Trim());
+            return float.Parse(_DataGridSamplingPoints.Rows[(int)aRow].Cells[(int)aColumn].Value.ToString().Trim(), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -568,7 +569,7 @@ namespace SFC5xxx_GuiComponents {
             _MeasureUpdateRunning = true;
 
             // Create instance:
-            _MeasureUpdateTimer = new Timer();
+            _MeasureUpdateTimer = new Timer(components);   // disposed with the form
 
             // Hook up a callback for the timer's Tick event:
             _MeasureUpdateTimer.Tick += new EventHandler(MeasureReadHandler);
@@ -744,11 +745,11 @@ namespace SFC5xxx_GuiComponents {
                         calObj.Company = _TbxCalibCondCompany.Text;
                         calObj.Operator = _TbxCalibCondOperator.Text;
                         calObj.IsRealGasCalib = _CbxInitCalRealGas.Checked;
-                        calObj.TemperatureC = Convert.ToSingle(_TbxCalibCondTemp.Text);
-                        calObj.InletPressureBar = Convert.ToSingle(_TbxCalibCondInletPressure.Text);
-                        calObj.DiffPressureBar = Convert.ToSingle(_TbxCalibCondDiffPressure.Text);
-                        calObj.AccuracyPercentOfSetpoint = Convert.ToSingle(_TbxCalibCondAccuracySetpoint.Text);
-                        calObj.AccuracyPercentOfFullscale = Convert.ToSingle(_TbxCalibCondAccuracyFullscale.Text);
+                        calObj.TemperatureC = Convert.ToSingle(_TbxCalibCondTemp.Text, CultureInfo.InvariantCulture);
+                        calObj.InletPressureBar = Convert.ToSingle(_TbxCalibCondInletPressure.Text, CultureInfo.InvariantCulture);
+                        calObj.DiffPressureBar = Convert.ToSingle(_TbxCalibCondDiffPressure.Text, CultureInfo.InvariantCulture);
+                        calObj.AccuracyPercentOfSetpoint = Convert.ToSingle(_TbxCalibCondAccuracySetpoint.Text, CultureInfo.InvariantCulture);
+                        calObj.AccuracyPercentOfFullscale = Convert.ToSingle(_TbxCalibCondAccuracyFullscale.Text, CultureInfo.InvariantCulture);
                         // Seconds are always 0. The DateTime constructor throws for a day that
                         // does not exist in the month, e.g. day 31 with month 4, even though the
                         // day box accepts 1 to 31. The catch shows that message.
@@ -820,8 +821,8 @@ namespace SFC5xxx_GuiComponents {
         private void _DataGrid_SortCompare(object sender, DataGridViewSortCompareEventArgs e) {
             // Try to sort based on the contents of the floating number.
             float valueA, valueB;
-            bool isFloatA = float.TryParse(e.CellValue1.ToString(), out valueA);
-            bool isFloatB = float.TryParse(e.CellValue2.ToString(), out valueB);
+            bool isFloatA = float.TryParse(e.CellValue1.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out valueA);
+            bool isFloatB = float.TryParse(e.CellValue2.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out valueB);
 
             if(isFloatA && isFloatB) {
                 if((valueB - valueA) > 0) {
@@ -868,10 +869,10 @@ namespace SFC5xxx_GuiComponents {
                     if(CheckCellContent(row, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat) {
                         // The string indexers work because the columns were named from
                         // DataColumn.ToString().
-                        _DataGridSamplingPoints.Rows[row].Cells["MfcSetpoint"].Value = (scaling * GetFloatFromCell(row, DataColumn.MfcSetpoint)).ToString("G6");
+                        _DataGridSamplingPoints.Rows[row].Cells["MfcSetpoint"].Value = (scaling * GetFloatFromCell(row, DataColumn.MfcSetpoint)).ToString("G6", CultureInfo.InvariantCulture);
                     }
                     if(CheckCellContent(row, DataColumn.FlowReference) == TypeOfCellContent.ValidFloat) {
-                        _DataGridSamplingPoints.Rows[row].Cells["FlowReference"].Value = (scaling * GetFloatFromCell(row, DataColumn.FlowReference)).ToString("G6");
+                        _DataGridSamplingPoints.Rows[row].Cells["FlowReference"].Value = (scaling * GetFloatFromCell(row, DataColumn.FlowReference)).ToString("G6", CultureInfo.InvariantCulture);
                     }
                 }
                 UpdateGraph(GetSamplingPointsFromDataGrid(false));
@@ -1015,13 +1016,13 @@ namespace SFC5xxx_GuiComponents {
                 }
                 else if(object.ReferenceEquals(sender, _TbxCalibCondTemp)) {
                     float dummy;
-                    if(!float.TryParse(tbx.Text, out dummy)) {
+                    if(!float.TryParse(tbx.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dummy)) {
                         throw new Exception("Recalibration temperature must be a valid float.");
                     }
                 }
                 else if(object.ReferenceEquals(sender, _TbxCalibCondInletPressure)) {
                     float dummy;
-                    if(!float.TryParse(tbx.Text, out dummy)) {
+                    if(!float.TryParse(tbx.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dummy)) {
                         throw new Exception("Inlet pressure must be a valid float.");
                     }
                 }
@@ -1029,7 +1030,7 @@ namespace SFC5xxx_GuiComponents {
                     object.ReferenceEquals(sender, _TbxCalibCondAccuracySetpoint) ||
                     object.ReferenceEquals(sender, _TbxCalibCondAccuracyFullscale)) {
                     float dummy;
-                    if(!float.TryParse(tbx.Text, out dummy)) {
+                    if(!float.TryParse(tbx.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out dummy)) {
                         throw new Exception("Pressure/Accuracy information must be a valid float.");
                     }
                     // Temperature and inlet pressure may be negative; differential pressure and

@@ -114,6 +114,8 @@ namespace SFC5xxxGuiComponents.Tests
     {
         public readonly List<string> Messages = new List<string>();
         public DialogResult Answer = DialogResult.OK;
+        /// <summary>When set, gives the answer to each window from what it said, instead of Answer.</summary>
+        public Func<string, DialogResult> AnswerTo;
         private readonly Dictionary<Type, Action<Form>> _Handlers = new Dictionary<Type, Action<Form>>();
         private readonly Dictionary<Form, Stopwatch> _Seen = new Dictionary<Form, Stopwatch>();
         private readonly List<string> _Stuck = new List<string>();
@@ -178,7 +180,8 @@ namespace SFC5xxxGuiComponents.Tests
                     Messages.Add(form.GetType().Name);
                 }
                 // A message box may also open on a worker thread: answer it on its own thread.
-                form.BeginInvoke(new Action(() => form.DialogResult = Answer));
+                string said = Messages[Messages.Count - 1];
+                form.BeginInvoke(new Action(() => form.DialogResult = AnswerTo == null ? Answer : AnswerTo(said)));
             }
         }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Globalization;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using Melmevan.SHDLC.SFC5xxx;
@@ -87,6 +89,30 @@ namespace SFC5xxxGuiComponents.Tests
             return Gui.Field<DataGridView>(aOwner, "_DataGridSamplingPoints").Rows[aRow];
         }
 
+        /// <summary>Runs aTest in a culture whose decimal point is a comma; the grid still takes and shows a dot.</summary>
+        private static void InCommaCulture(Action aTest)
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                aTest();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        /// <summary>Gives the device the table (0, 0), (1, 0.98): row 1 shows 20 and 19.6 (ln/min).</summary>
+        private static void SetTableBefore(Gui aGui)
+        {
+            FlowLinearizationConfig before = new FlowLinearizationConfig(FlowLinearizationType.linearized);
+            before.SamplingPoints.Add(new LinearizationSamplingPoint(0, 0));
+            before.SamplingPoints.Add(new LinearizationSamplingPoint(1, 0.98f));
+            aGui.Device.McbFlowLinearizationConfiguration = before;
+        }
+
         [Fact]
         public void RecalibrateDrivesRowsWritesCorrectionAndConditionsAndFlowFollowsReference()
         {
@@ -134,20 +160,19 @@ namespace SFC5xxxGuiComponents.Tests
         {
             using (Gui gui = new Gui())
             {
-                FlowLinearizationConfig before = new FlowLinearizationConfig(FlowLinearizationType.linearized);
-                before.SamplingPoints.Add(new LinearizationSamplingPoint(0, 0));
-                before.SamplingPoints.Add(new LinearizationSamplingPoint(1, 0.98f));
-                gui.Device.McbFlowLinearizationConfiguration = before;
+                SetTableBefore(gui);
                 gui.Device.SetSetpoint(0.3f, DataScaling.Normalized);
-                Recalibrate(gui, f =>
+                InCommaCulture(() => Recalibrate(gui, f =>
                 {
                     Assert.Equal("19.6", Row(f, 1).Cells[2].Value);
                     Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
                     Row(f, 1).Cells[0].Value = true;
                     Assert.Equal(1, gui.Device.GetSetpoint(DataScaling.Normalized));
+                    Row(f, 1).Cells[1].Value = "2.5";
+                    Assert.Equal(2.5f, gui.Device.GetSetpoint(DataScaling.Physical), 4);
                     Gui.Call(f, "_BtnClose_Click", null, EventArgs.Empty);
                     Assert.Equal(0.3f, gui.Device.GetSetpoint(DataScaling.Normalized));
-                });
+                }));
 
                 FlowLinearizationConfig after = gui.Device.McbFlowLinearizationConfiguration;
                 Assert.Equal(FlowLinearizationType.linearized, after.LinearizationType);
@@ -233,8 +258,10 @@ namespace SFC5xxxGuiComponents.Tests
             }
         }
 
-        [Fact]
-        public void ZeroPointSettingsAbortBringsBackTheValuesFromWhenTheDialogOpened()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]   // closed with the title bar's button
+        public void ZeroPointSettingsAbortBringsBackTheValuesFromWhenTheDialogOpened(bool aAbortButton)
         {
             using (Gui gui = new Gui())
             {
@@ -247,7 +274,7 @@ namespace SFC5xxxGuiComponents.Tests
                 gui.Dialogs.On<FlowRecalibrationAuto0PointSettingsForm>(f =>
                 {
                     Gui.Field<NumericUpDown>(f, "_NumUpDownFloodingDuration").Value = 4321;
-                    Click(f, "_BtnAbort");
+                    if (aAbortButton) { Click(f, "_BtnAbort"); } else { f.Close(); }
                 });
                 Click(panel, "_BtnStartOrWriteToDevice");
 
@@ -261,15 +288,16 @@ namespace SFC5xxxGuiComponents.Tests
         {
             using (Gui gui = new Gui())
             {
-                FlowLinearizationConfig before = new FlowLinearizationConfig(FlowLinearizationType.linearized);
-                before.SamplingPoints.Add(new LinearizationSamplingPoint(0, 0));
-                before.SamplingPoints.Add(new LinearizationSamplingPoint(1, 0.98f));
-                gui.Device.McbFlowLinearizationConfiguration = before;
+                SetTableBefore(gui);
                 FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
                 gui.Dialogs.Answer = DialogResult.No;
-                Click(panel, "_BtnStartOrWriteToDevice");
+                InCommaCulture(() => Click(panel, "_BtnStartOrWriteToDevice"));
                 Assert.Equal("19.6", Row(panel, 1).Cells[2].Value);
                 Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                Row(panel, 1).Cells[0].Value = true;
+                Assert.Throws<SFC5xxxException>(() => Row(panel, 1).Cells[1].Value = "25");   // above the fullscale
+                InCommaCulture(() => Row(panel, 1).Cells[1].Value = "12.5");
+                Assert.Equal(12.5f, gui.Device.GetSetpoint(DataScaling.Physical), 4);
                 Row(panel, 1).Cells[2].Value = "20";
 
                 Click(panel, "_BtnCancel");
@@ -302,6 +330,56 @@ namespace SFC5xxxGuiComponents.Tests
                 Assert.Equal(aButton, Text(panel, "_BtnStartOrWriteToDevice"));
                 Assert.Equal(aState, Text(panel, "_LblLutState"));
                 Assert.Equal(FlowLinearizationType.none, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+            }
+        }
+
+        [Fact]
+        public void PanelWhoseSetupFailedWritesNothingWhenTheDeviceDisconnects()
+        {
+            using (Gui gui = new Gui())
+            {
+                CalibrationTab(gui);
+                gui.Device.ActiveCalibration = -1;
+                Gui.Field<AppEventNotifier>(gui.Form, "_AppEventNotifier").SendEvent(AppEventNotifier.AppEventType.DeviceSettingsChanged);
+                Assert.Contains(gui.Dialogs.Messages, m => m.Contains("must be in running state"));
+                int messages = gui.Dialogs.Messages.Count;
+
+                gui.MenuItem("Close").PerformClick();
+
+                Assert.Equal(messages, gui.Dialogs.Messages.Count);
+            }
+        }
+
+        [Fact]
+        public void PanelUndoesAStartWhoseZeroPointMeasurementFails()
+        {
+            using (Gui gui = new Gui())
+            {
+                SetTableBefore(gui);
+                gui.Find<NumericUpDown>(n => n.Name == "_NumUpDownSlowdownFactor").Value = 1;
+                FlowRecalibrationCustomizedPanel panel = CalibrationTab(gui);
+                Melmevan.SHDLC.ShdlcDevice device = Gui.Field<DeviceConnector>(gui.Form, "_Connector").Device;
+                gui.Dialogs.On<FlowRecalibrationAuto0PointSettingsForm>(f =>
+                {
+                    Gui.Field<CheckBox>(f, "_CbxFloodBeforeStart").Checked = false;
+                    Gui.Field<NumericUpDown>(f, "_NumUpDownWaitTime").Value = 2000;
+                    Click(f, "_BtnOK");
+                });
+                gui.Dialogs.AnswerTo = said =>
+                {
+                    if (said.Contains("repeat the 0-point")) { device.Close(); }   // the next read fails
+                    if (said.Contains("port of the device is closed"))   // and the ones after it work again
+                    {
+                        typeof(Melmevan.SHDLC.ShdlcDevice).GetField("_Closed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(device, false);
+                    }
+                    return said.Contains("Do you want to use") ? DialogResult.No : DialogResult.Yes;
+                };
+                Click(panel, "_BtnStartOrWriteToDevice");
+
+                Assert.Contains("port of the device is closed", gui.Dialogs.Messages.Last());
+                Assert.Equal(FlowLinearizationType.linearized, gui.Device.McbFlowLinearizationConfiguration.LinearizationType);
+                Assert.Equal("Start Recalibration", Text(panel, "_BtnStartOrWriteToDevice"));
+                Assert.True(Gui.Field<DataGridView>(panel, "_DataGridSamplingPoints").Columns[1].ReadOnly);
             }
         }
     }
