@@ -113,8 +113,8 @@ namespace SFC5xxx_GuiComponents
                 _CbxDeviceBaudrate.Enabled = true;
 
 
-                // Device address
-                _TbxDeviceAddress.Text = _Connector.Device.GetDeviceAddress(AddressType.Hard).ToString();
+                // Device address: the switches' one when they are used, else the soft one that can be changed here
+                _TbxDeviceAddress.Text = _Connector.Device.GetDeviceAddress(_Connector.Device.UseAddressSwitches ? AddressType.Hard : AddressType.Soft).ToString();
 
 
                 // Address switch handling

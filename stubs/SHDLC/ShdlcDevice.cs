@@ -68,9 +68,12 @@ namespace Melmevan.SHDLC
             }
         }
 
+        /// <summary>
+        /// Hard is the address the switches are set to (all off: 0; the device does not use them), the others the soft address in force.
+        /// </summary>
         public int GetDeviceAddress(AddressType aType)
         {
-            return Controller.Read(s => s.Stored.Address);
+            return Controller.Read(s => aType == AddressType.Hard ? 0 : s.Stored.Address);
         }
 
         public bool IsFirmwareOnDeviceNewerThan(int aMajor, int aMinor)

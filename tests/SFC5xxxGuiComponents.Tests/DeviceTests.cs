@@ -175,6 +175,7 @@ namespace SFC5xxxGuiComponents.Tests
                 Gui.Field<TextBox>(panel, "_TbxDeviceAddress").Text = "17";
                 Gui.Call(panel, "_BtnChangeAddress_Click", null, EventArgs.Empty);
                 Assert.Equal(17, gui.Device.GetDeviceAddress(Melmevan.SHDLC.AddressType.Soft));
+                Assert.Equal("17", Gui.Field<TextBox>(panel, "_TbxDeviceAddress").Text);   // read again after the change
                 Assert.EndsWith("Address: 17)", gui.Form.Text);
                 Assert.Single(gui.Dialogs.Messages);
             }
