@@ -430,16 +430,17 @@ namespace SFC5xxx_GuiComponents
                         lock (this)
                         {
                             tValues = _Connector.Device.ReadSignalBuffer(_SignalConfiguration.Scaling, out tLostElements, out tNumberOfReadFrames, out tSampleTime);
-                            // The label is marshalled to the UI thread only when its visibility
-                            // has to change, not on every read.
-                            if (_LblBufferOverflow.Visible != (tLostElements != 0))
+                        }
+                        // The label is marshalled to the UI thread only when its visibility
+                        // has to change, not on every read, and outside the lock, which the UI
+                        // thread takes in ConfigChanged.
+                        if (_LblBufferOverflow.Visible != (tLostElements != 0))
+                        {
+                            MethodInvoker methodInvoker = delegate
                             {
-                                MethodInvoker methodInvoker = delegate
-                                {
-                                    _LblBufferOverflow.Visible = (tLostElements != 0);
-                                };
-                                Invoke(methodInvoker);
-                            }
+                                _LblBufferOverflow.Visible = (tLostElements != 0);
+                            };
+                            Invoke(methodInvoker);
                         }
 
                         _SignalSampleIntervalStopwatch.Reset();
@@ -610,8 +611,8 @@ namespace SFC5xxx_GuiComponents
                 tMenuItem = tSaveMenuItem;
             }
 
-            // Disable context menu item when a data capture is running
-            if (_Running)
+            // Disable context menu item when a data capture is running or nothing was captured
+            if (_Running || _GraphData == null)
             {
                 tMenuItem.Enabled = false;
             }

@@ -177,16 +177,18 @@ namespace SFC5xxx_GuiComponents
         //--------------------------------------------------------------------------------------------------
         private void _BtnSelectLogFolder_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog lFolderBrowserDialog = new FolderBrowserDialog();
-            lFolderBrowserDialog.Description = "Select the folder where the *.csv log file will be created:";
-            lFolderBrowserDialog.ShowDialog();
-            // A cancelled dialog normally leaves SelectedPath empty, so the current folder is
-            // kept.
-            if (!String.IsNullOrEmpty(lFolderBrowserDialog.SelectedPath))
+            using (FolderBrowserDialog lFolderBrowserDialog = new FolderBrowserDialog())
             {
-                // The text box is bound to the DataLogFolder setting with OnPropertyChanged, so
-                // this also updates the setting.
-                _TbxLogFolder.Text = lFolderBrowserDialog.SelectedPath;
+                lFolderBrowserDialog.Description = "Select the folder where the *.csv log file will be created:";
+                lFolderBrowserDialog.ShowDialog();
+                // A cancelled dialog normally leaves SelectedPath empty, so the current folder is
+                // kept.
+                if (!String.IsNullOrEmpty(lFolderBrowserDialog.SelectedPath))
+                {
+                    // The text box is bound to the DataLogFolder setting with OnPropertyChanged, so
+                    // this also updates the setting.
+                    _TbxLogFolder.Text = lFolderBrowserDialog.SelectedPath;
+                }
             }
         } // _BtnSelectLogFolder_Click()
 

@@ -161,9 +161,11 @@ namespace SFC5xxxGuiComponents.Tests
                 {
                     ZedGraphControl graph = Gui.Field<ZedGraphControl>(Display(gui), "_Graph");
                     ContextMenuStrip menu = new ContextMenuStrip();
-                    RunButton(gui).PerformClick();
                     Gui.Call(Display(gui), "ZedGraphCtrlContextMenuBuilderEventHandler", graph, menu, Point.Empty, ZedGraphControl.ContextMenuObjectState.Background);
                     ToolStripItem save = menu.Items["SaveData"];
+                    Assert.False(save.Enabled);   // nothing captured yet
+                    RunButton(gui).PerformClick();
+                    Gui.Call(Display(gui), "ZedGraphCtrlContextMenuBuilderEventHandler", graph, menu, Point.Empty, ZedGraphControl.ContextMenuObjectState.Background);
                     Assert.False(save.Enabled);
                     RunButton(gui).PerformClick();
                     Stopped(gui);
@@ -187,6 +189,27 @@ namespace SFC5xxxGuiComponents.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void BufferOverflowIsShownWhileTheScalingCanChange()
+        {
+            using (Gui gui = new Gui())
+            {
+                // A sample every ms fills the buffer of 1000 in 1 s.
+                Gui.Field<NumericUpDown>(gui.Find<SignalBufferConfigUser>(), "_NumUpDownSlowdownFactor").Value = 1;
+                RunButton(gui).PerformClick();
+                Gui.Pump(300);
+                System.Threading.Thread.Sleep(1500);   // the window takes no data meanwhile: the buffer overflows
+                Application.DoEvents();                // the capture thread goes on, reads the overflow
+                System.Threading.Thread.Sleep(500);    // and waits for the window to show it
+                bool free = System.Threading.Monitor.TryEnter(Display(gui), 1000);   // as a scaling change does
+                if (free) { System.Threading.Monitor.Exit(Display(gui)); }
+                Gui.Until(() => Gui.Field<System.Windows.Forms.Label>(Display(gui), "_LblBufferOverflow").Visible);
+                RunButton(gui).PerformClick();
+                Stopped(gui);
+                Assert.True(free);
             }
         }
 
