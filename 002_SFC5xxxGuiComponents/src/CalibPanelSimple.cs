@@ -270,13 +270,13 @@ namespace SFC5xxx_GuiComponents
                     {
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
+                            // Setting -1 stops the controller first, so the loaded buffer holds
+                            // the source calibration and can be edited before it is stored under
+                            // the new location.
+                            _Connector.Device.ActiveCalibration = -1;
                             // The source chosen in the form is loaded as the template. Its gas
                             // metadata is then replaced by the values entered in the form.
                             _Connector.Device.LoadCalibration(checked((UInt32)frm.FlashLocationSource)); //The calib info field with it's name switches to it.
-                            // Loading the source calibration only fills the working calibration
-                            // buffer. Setting -1 stops the controller so the buffer can be edited
-                            // before it is stored under the new location.
-                            _Connector.Device.ActiveCalibration = -1;
 
                             CalibInfo calibInfo = frm.CalibrationInfo;
 

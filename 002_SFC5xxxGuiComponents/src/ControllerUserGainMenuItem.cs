@@ -47,6 +47,7 @@ namespace SFC5xxx_GuiComponents
                             this.Enabled = false;
                             this.ToolTipText = "Configure the gain of the flow controller (requires firmware version >= v1.42).";
                             this.Image = ep.Icon.ToBitmap();
+                            ep.Dispose();
                         }
                         break;
 
@@ -78,10 +79,12 @@ namespace SFC5xxx_GuiComponents
         {
             try
             {
-                ControllerUserGainConfigForm ctrlUsrGainCfgFm = new ControllerUserGainConfigForm(_AppEventNotifier, _Connector);
-                // The dialog is modal, so the menu cannot be used again until the dialog is
-                // closed.
-                ctrlUsrGainCfgFm.ShowDialog();
+                using (ControllerUserGainConfigForm ctrlUsrGainCfgFm = new ControllerUserGainConfigForm(_AppEventNotifier, _Connector))
+                {
+                    // The dialog is modal, so the menu cannot be used again until the dialog is
+                    // closed.
+                    ctrlUsrGainCfgFm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

@@ -64,10 +64,12 @@ namespace SFC5xxx_GuiComponents
             try
             {
                             
-                FirmwareUpdateForm fwUpdateFm = new FirmwareUpdateForm(_AppEventNotifier, _Connector);
-                // Modal, so nothing else in the application can use the device while the update
-                // dialog is open.
-                fwUpdateFm.ShowDialog();
+                using (FirmwareUpdateForm fwUpdateFm = new FirmwareUpdateForm(_AppEventNotifier, _Connector))
+                {
+                    // Modal, so nothing else in the application can use the device while the update
+                    // dialog is open.
+                    fwUpdateFm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

@@ -329,6 +329,7 @@ namespace SFC5xxx_GuiComponents
                     _LblMediumDescription.Text = "-";
                     _LblMediumRange.Text = "-";
                     _LblMediumID.Text = "-";
+                    _LblActive.Text = "";
                     _LblInitialCalibration.Text = "-";
                     _LblLastRecalibration.Text = "-";
                     this.BackColor = SystemColors.Control;

@@ -186,7 +186,7 @@ namespace SFC5xxx_GuiComponents
             FileStream _fStream = null;
             try
             {
-                _fStream = new FileStream(aFilePath, FileMode.Open);
+                _fStream = new FileStream(aFilePath, FileMode.Open, FileAccess.Read);
                 BinaryFormatter _formatter = new BinaryFormatter();
                 _formatter.Binder = new CalibDataBinder();
                 // This replaces any previously held data, whether it came from a file or from a
@@ -233,7 +233,7 @@ namespace SFC5xxx_GuiComponents
             FileStream _fStream = null;
             try
             {
-                _fStream = new FileStream(aFilePath, FileMode.OpenOrCreate);
+                _fStream = new FileStream(aFilePath, FileMode.Create);
                 BinaryFormatter _formatter = new BinaryFormatter();
                 _formatter.Serialize(_fStream, _CalibData);
             }

@@ -47,6 +47,7 @@ namespace SFC5xxx_GuiComponents
                             this.Enabled = false;
                             this.ToolTipText = "Configure some parameters of the gas (requires firmware version >= v1.42).";
                             this.Image = ep.Icon.ToBitmap();
+                            ep.Dispose();
                         }
                         break;
 
@@ -78,10 +79,12 @@ namespace SFC5xxx_GuiComponents
         {
             try
             {
-                GasParameterConfigForm gasParamCfgFm = new GasParameterConfigForm(_AppEventNotifier, _Connector);
-                // Shown modally, so nothing else in the application can be used while the gas
-                // parameters are being edited.
-                gasParamCfgFm.ShowDialog();
+                using (GasParameterConfigForm gasParamCfgFm = new GasParameterConfigForm(_AppEventNotifier, _Connector))
+                {
+                    // Shown modally, so nothing else in the application can be used while the gas
+                    // parameters are being edited.
+                    gasParamCfgFm.ShowDialog();
+                }
             }
             catch (Exception ex)
             {

@@ -46,6 +46,7 @@ namespace SFC5xxx_GuiComponents
                             this.Enabled = false;
                             this.ToolTipText = "Recognizes the gas in the Mass Flow Controller based on the heat conductivity (requires firmware version >= v1.47).";
                             this.Image = ep.Icon.ToBitmap();
+                            ep.Dispose();
                         }
                         break;
 

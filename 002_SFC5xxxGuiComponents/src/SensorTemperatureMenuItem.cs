@@ -41,6 +41,7 @@ namespace SFC5xxx_GuiComponents
                             Enabled = false;
                             ToolTipText = "Displays the sensor chip temperature (requires firmware version >= v1.43).";
                             Image = iErrorProvider.Icon.ToBitmap();
+                            iErrorProvider.Dispose();
                         }
                         break;
 

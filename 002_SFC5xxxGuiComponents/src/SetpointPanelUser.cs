@@ -31,6 +31,11 @@ namespace SFC5xxx_GuiComponents
         /// </summary>
         private Dictionary<Melmevan.SHDLC.SFC5xxx.SetpointSource, SetpointConfig> _SetpointConfigPanels;
 
+        /// <summary>
+        /// The source's tooltip, set again on each read from the device
+        /// </summary>
+        private SFC5xxxToolTip _ToolTipSource = new SFC5xxxToolTip();
+
 
         /// <summary>
         /// Designer components and controls
@@ -129,7 +134,7 @@ namespace SFC5xxx_GuiComponents
                     }
 
                     // Show/hide temporary selection
-                    SFC5xxxToolTip toolTipSource = new SFC5xxxToolTip();
+                    SFC5xxxToolTip toolTipSource = _ToolTipSource;
                     // The label and tooltip change with the mode, so the user can see whether a
                     // change survives a device reset.
                     switch (_SelectionMode)

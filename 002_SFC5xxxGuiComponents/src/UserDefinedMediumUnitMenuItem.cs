@@ -42,6 +42,7 @@ namespace SFC5xxx_GuiComponents
                             // The warning icon marks that the firmware is too old, not that the
                             // device is absent.
                             this.Image = errorProvider.Icon.ToBitmap();
+                            errorProvider.Dispose();
                         }
                         break;
                     case AppEventNotifier.AppEventType.DeviceWillDisconnect:
@@ -65,10 +66,12 @@ namespace SFC5xxx_GuiComponents
             {
                 // A new form is created on every click, so it always shows the current device
                 // values.
-                UserDefinedMediumUnitForm uForm = new UserDefinedMediumUnitForm(_AppEventNotifier, _Connector, _SignalConfigHelper);
-                // Modal without an owner, so it blocks the UI until closed. The form is not
-                // disposed here after closing.
-                uForm.ShowDialog();
+                using (UserDefinedMediumUnitForm uForm = new UserDefinedMediumUnitForm(_AppEventNotifier, _Connector, _SignalConfigHelper))
+                {
+                    // Modal without an owner, so it blocks the UI until closed. The form is
+                    // disposed after closing.
+                    uForm.ShowDialog();
+                }
             }
             catch (Exception err)
             {

@@ -232,7 +232,10 @@ namespace SFC5xxxGuiComponents.Tests
                 gui.Device.DeleteCalibrationDataOnFlash(aTarget);
                 gui.Dialogs.FileDialogAnswers(_File);
 
-                Gui.Call(Panel(gui), "LoadSingleCalibrationFromFileHandler", Tile(gui, aTarget), new FlashLocationControlSimple.LoadSingleCalibrationFromFileEventArgs(aTarget));
+                using (new FileStream(_File, FileMode.Open, FileAccess.Read, FileShare.Read))   // another reader holds it open
+                {
+                    Gui.Call(Panel(gui), "LoadSingleCalibrationFromFileHandler", Tile(gui, aTarget), new FlashLocationControlSimple.LoadSingleCalibrationFromFileEventArgs(aTarget));
+                }
 
                 CalibInfo info = gui.Device.GetFlashCalibInfo((uint)aTarget);
                 Assert.Equal(aGas, info.MediumDescription);
