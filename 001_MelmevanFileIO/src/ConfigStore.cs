@@ -68,8 +68,7 @@ namespace Melmevan.FileIO
 
         public void Read(string filePath, DirectoryInfo directoryInfo)
         {
-            string[] filePaths = new[] { filePath };
-            ReadFiles(filePaths, directoryInfo.FullName, false);
+            ReadFiles(new[] { filePath }, directoryInfo.FullName, false);
         }
 
         /// <summary>
@@ -139,8 +138,7 @@ namespace Melmevan.FileIO
             }
 
             // Return true if the fields match:
-            ConfigStore p = obj as ConfigStore;
-            return Equals(p);
+            return Equals(obj as ConfigStore);
         }
 
         /// <summary>
@@ -936,9 +934,9 @@ namespace Melmevan.FileIO
         /// <param name="section">Section to remove from INI file source</param>
         public void RemoveSection(string section)
         {
-            var cc = _configSource.Configs;
-            IConfig config = cc[section];
-            if (config != null) cc.Remove(config);
+            var configs = _configSource.Configs;
+            IConfig config = configs[section];
+            if (config != null) configs.Remove(config);
         }
 
         /// <summary>
