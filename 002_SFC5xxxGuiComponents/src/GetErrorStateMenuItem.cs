@@ -62,10 +62,10 @@ namespace SFC5xxx_GuiComponents
         {
             try
             {
-                DeviceErrorStateForm iv = new DeviceErrorStateForm(_AppEventNotifier, _Connector);
+                DeviceErrorStateForm errorStateFm = new DeviceErrorStateForm(_AppEventNotifier, _Connector);
                 // Modal, so the device cannot be reset or disconnected from this menu while the
                 // dialog is open.
-                iv.ShowDialog();
+                errorStateFm.ShowDialog();
             }
             catch (Exception ex)
             {

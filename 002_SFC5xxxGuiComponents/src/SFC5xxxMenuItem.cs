@@ -16,13 +16,13 @@ namespace SFC5xxx_GuiComponents
         protected DeviceConnector _Connector;
         protected MainForm _MainForm;
 
-        public SFC5xxxMenuItem(AppEventNotifier aAppEventNotifier, DeviceConnector xDeviceConnector, string aItemName, string aToolTipText, Image aIcon, MainForm aMainForm = null)
+        public SFC5xxxMenuItem(AppEventNotifier aAppEventNotifier, DeviceConnector aDeviceConnector, string aItemName, string aToolTipText, Image aIcon, MainForm aMainForm = null)
         {
             _AppEventNotifier = aAppEventNotifier;
             // The handler is subscribed here, so a subclass override runs for every app event from
             // construction on, before any device is connected.
             _AppEventNotifier.AppEvent += new AppEventNotifier.ApplicationEventHandler(AppEventHandler);
-            _Connector = xDeviceConnector;
+            _Connector = aDeviceConnector;
             _MainForm = aMainForm;
 
             // Items start disabled and stay that way until a DeviceConnected or
@@ -55,17 +55,17 @@ namespace SFC5xxx_GuiComponents
         /// </summary>
         public virtual void ConnectedDeviceChanged(object o, bool aIsConnected)
         {
-            throw new Exception(GetType().Name.ToString() + ".ConnectedDeviceChanged: override of this function not found.");
+            throw new Exception(GetType().Name + ".ConnectedDeviceChanged: override of this function not found.");
         }
 
         protected virtual void ClickEventHandler(object sender, EventArgs e)
         {
-            throw new Exception(GetType().Name.ToString() + ".ClickEventHandler: override of this function not found.");
+            throw new Exception(GetType().Name + ".ClickEventHandler: override of this function not found.");
         }
 
         public virtual void AppEventHandler(AppEventNotifier.AppEventType aEventReason)
         {
-            throw new Exception(GetType().Name.ToString() + ".AppEventHandler: override of this function not found.");
+            throw new Exception(GetType().Name + ".AppEventHandler: override of this function not found.");
         }
     }
 }

@@ -8,7 +8,7 @@ namespace SFC5xxx_GuiComponents
     {
         public SensorTemperatureMenuItem(AppEventNotifier aAppEventNotifier, DeviceConnector aConnector, MainForm aMainForm)
             : base(aAppEventNotifier         : aAppEventNotifier,
-                   xDeviceConnector          : aConnector,
+                   aDeviceConnector          : aConnector,
                    aItemName                 : "Sensor Temperature",
                    aToolTipText              : "Displays the sensor chip temperature.",
                    aIcon                     : null,

@@ -39,7 +39,7 @@ namespace SFC5xxx_GuiComponents
         /// </summary>
         public override void ResizeHandler(object sender, EventArgs e)
         {
-            throw new Exception(GetType().Name.ToString() + ".ResizeHandler: override of this function not found.");
+            throw new Exception(GetType().Name + ".ResizeHandler: override of this function not found.");
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace SFC5xxx_GuiComponents
         /// </summary>
         public override void AppEventHandler(AppEventNotifier.AppEventType aEventReason)
         {
-            throw new Exception(GetType().Name.ToString() + ".AppEventHandler: override of this function not found.");
+            throw new Exception(GetType().Name + ".AppEventHandler: override of this function not found.");
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace SFC5xxx_GuiComponents
         /// </summary>
         public virtual void ReadFromDevice()
         {
-            throw new Exception(GetType().Name.ToString() + ".ReadFromDevice: override of this function not found.");
+            throw new Exception(GetType().Name + ".ReadFromDevice: override of this function not found.");
         }
 
         /// <summary>

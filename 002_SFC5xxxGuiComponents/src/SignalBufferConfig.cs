@@ -41,7 +41,7 @@ namespace SFC5xxx_GuiComponents
         {
             // Derived panels must override this. The base version throws, so a missing override
             // shows up at the first call.
-            throw new Exception(this.GetType().Name.ToString() + ".ResizeHandler: override of this function not found.");
+            throw new Exception(this.GetType().Name + ".ResizeHandler: override of this function not found.");
         }
 
 
@@ -52,7 +52,7 @@ namespace SFC5xxx_GuiComponents
         {
             // Any panel built on this base has to handle app events itself. Calling the base
             // version is always an error.
-            throw new Exception(this.GetType().Name.ToString() + ".AppEventHandler: override of this function not found.");
+            throw new Exception(this.GetType().Name + ".AppEventHandler: override of this function not found.");
         }
 
 
@@ -77,7 +77,7 @@ namespace SFC5xxx_GuiComponents
         /// The property is write-only. The base setter always throws, so derived panels must
         /// override it.
         /// </summary>
-        public virtual bool SignalCaptureRunning { set { throw new Exception(this.GetType().Name.ToString() + ".SignalCaptureRunning: override of this property not found."); } }
+        public virtual bool SignalCaptureRunning { set { throw new Exception(this.GetType().Name + ".SignalCaptureRunning: override of this property not found."); } }
 
 
         #region Component Designer generated code
