@@ -75,11 +75,11 @@ namespace SFC5xxx_GuiComponents
         /// <summary>
         /// The value is forwarded as is; no range or sign is enforced here.
         /// </summary>
-        public void SendEventDataCapturingSingleShotProgress(float senonds)
+        public void SendEventDataCapturingSingleShotProgress(float seconds)
         {
             if (this.DataCapturingSingleShotProgress != null)
             {
-                this.DataCapturingSingleShotProgress(senonds);
+                this.DataCapturingSingleShotProgress(seconds);
             }
         }
 

@@ -22,7 +22,7 @@ namespace SFC5xxx_GuiComponents
             InitializeComponent();
             _SignalConfiguration = aSignalConfiguration;
             _SignalConfiguration.ConfigChanged += _SignalConfiguration_ConfigChanged;
-            _AppEventNotifier.DataCapturingStarted += _AppEventNotifier_DataCapturingRunRequest;
+            _AppEventNotifier.DataCapturingStarted += _AppEventNotifier_DataCapturingStarted;
             _AppEventNotifier.DataCapturingStoped += _AppEventNotifier_DataCapturingStoped;
 
             // Set the tooltips:
@@ -83,7 +83,7 @@ namespace SFC5xxx_GuiComponents
         } // _SignalConfiguration_ConfigChanged()
 
         //--------------------------------------------------------------------------------------------------
-        void _AppEventNotifier_DataCapturingRunRequest()
+        void _AppEventNotifier_DataCapturingStarted()
         {
             // The slowdown factor is locked while capturing so the buffer rate cannot change
             // mid-run.

@@ -253,7 +253,7 @@ namespace SFC5xxx_GuiComponents
                         _SignalValuePanels[tSignalIndex].DoDisplayUpdate = true;
                         _SignalValuePanels[tSignalIndex].TextColor = _SignalConfiguration.SignalColors[tSignalIndex];
                         _DataDisplayTable.Controls.Add(_SignalValuePanels[tSignalIndex], tDisplayPosition, 0);
-                        _DataDisplayTable.ColumnStyles.Add(new ColumnStyle(System.Windows.Forms.SizeType.Percent, _GraphUpdateIntervalMs / tVisibleSignalCount));
+                        _DataDisplayTable.ColumnStyles.Add(new ColumnStyle(System.Windows.Forms.SizeType.Percent, 100 / tVisibleSignalCount));
 
                         tDisplayPosition++;
                     }
@@ -419,9 +419,9 @@ namespace SFC5xxx_GuiComponents
 
                 // The values from this first read are always overwritten before use. The read
                 // still sets tSampleTime, which the failure branch needs for its estimate.
-                System.Diagnostics.Stopwatch _SignalSampleIntervalStopwatch = new System.Diagnostics.Stopwatch();
+                System.Diagnostics.Stopwatch tSignalSampleIntervalStopwatch = new System.Diagnostics.Stopwatch();
                 float[][] tValues = _Connector.Device.ReadSignalBuffer(_SignalConfiguration.Scaling, out tLostElements, out tNumberOfReadFrames, out tSampleTime);
-                _SignalSampleIntervalStopwatch.Start();
+                tSignalSampleIntervalStopwatch.Start();
                 while (_StopRequest == false)
                 {
                     // Get values from dataflow buffer
@@ -443,12 +443,12 @@ namespace SFC5xxx_GuiComponents
                             Invoke(methodInvoker);
                         }
 
-                        _SignalSampleIntervalStopwatch.Reset();
-                        _SignalSampleIntervalStopwatch.Start();
+                        tSignalSampleIntervalStopwatch.Reset();
+                        tSignalSampleIntervalStopwatch.Start();
                     }
                     catch
                     {
-                        _SignalSampleIntervalStopwatch.Stop();
+                        tSignalSampleIntervalStopwatch.Stop();
 
                         // Use stopwatch to detect interval since last call and calculate number of lost samples
                         tValues = new float[_SignalConfiguration.Signals.Length][];
@@ -459,10 +459,10 @@ namespace SFC5xxx_GuiComponents
                         // If the read fails, the number of lost samples is estimated from the time
                         // since the last good read. For example, 250 ms at a sample time of 0.01 s
                         // gives 25 lost samples.
-                        tLostElements = Convert.ToUInt32(_SignalSampleIntervalStopwatch.ElapsedMilliseconds / (1000 * tSampleTime));
+                        tLostElements = Convert.ToUInt32(tSignalSampleIntervalStopwatch.ElapsedMilliseconds / (1000 * tSampleTime));
                         tNumberOfReadFrames = 0;
-                        _SignalSampleIntervalStopwatch.Reset();
-                        _SignalSampleIntervalStopwatch.Start();
+                        tSignalSampleIntervalStopwatch.Reset();
+                        tSignalSampleIntervalStopwatch.Start();
                     }
 
                     // Prepare data for display
