@@ -147,9 +147,9 @@ namespace SFC5xxx_GuiComponents
 
             for (int i = 0; i < _DataGridSamplingPoints.Rows.Count; i++)
             {
-                _DataGridSamplingPoints.Rows[i].Cells[0].Value = false;
-                _DataGridSamplingPoints.Rows[i].Cells[1].Value = "";
-                _DataGridSamplingPoints.Rows[i].Cells[2].Value = "";
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.SetpointActive].Value = false;
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.MfcSetpoint].Value = "";
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.FlowReference].Value = "";
             }
 
             // GraphPane setting
@@ -223,9 +223,9 @@ namespace SFC5xxx_GuiComponents
             {
                 for (int i = 0; i < _DataGridSamplingPoints.Rows.Count; i++)
                 {
-                    _DataGridSamplingPoints.Rows[i].Cells[0].Value = false;
-                    _DataGridSamplingPoints.Rows[i].Cells[1].Value = string.Empty;
-                    _DataGridSamplingPoints.Rows[i].Cells[2].Value = string.Empty;
+                    _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.SetpointActive].Value = false;
+                    _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.MfcSetpoint].Value = string.Empty;
+                    _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.FlowReference].Value = string.Empty;
                 }
 
                 CalibInfo calib = _Connector.Device.GetCurrentCalibInfo();
@@ -246,8 +246,8 @@ namespace SFC5xxx_GuiComponents
 
                     for (int i = 0; i < config.SamplingPoints.Count; i++)
                     {
-                        _DataGridSamplingPoints.Rows[i].Cells[1].Value = (physicalCorrection * config.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
-                        _DataGridSamplingPoints.Rows[i].Cells[2].Value = (physicalCorrection * config.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
+                        _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.MfcSetpoint].Value = (physicalCorrection * config.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
+                        _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.FlowReference].Value = (physicalCorrection * config.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
                     }
                 }
 
@@ -263,7 +263,7 @@ namespace SFC5xxx_GuiComponents
             }
         }
 
-        private void UpdateGraph(List<LinearizationSamplingPoint> xSamplePoints)
+        private void UpdateGraph(List<LinearizationSamplingPoint> aSamplePoints)
         {
 
             _GraphSamplingPoints.GraphPane.CurveList.Clear();
@@ -293,7 +293,7 @@ namespace SFC5xxx_GuiComponents
 
             PointPairList lutList = new PointPairList();
             PointPairList correctionList = new PointPairList();
-            foreach (LinearizationSamplingPoint point in xSamplePoints)
+            foreach (LinearizationSamplingPoint point in aSamplePoints)
             {
                 lutList.Add(new PointPair(point.x, point.y));
                 // The correction curve plots the deviation y - x, so an uncorrected point lies on
@@ -634,12 +634,12 @@ namespace SFC5xxx_GuiComponents
                 _Connector.Device.McbFlowLinearizationConfiguration = new FlowLinearizationConfig(FlowLinearizationType.none);
                 linearizationOff = true;
 
-                _DataGridSamplingPoints.Rows[0].Cells[2].Style.BackColor = Color.LightGreen;
-                _DataGridSamplingPoints.Rows[0].Cells[1].Style.BackColor = Color.LightGreen;
-                _DataGridSamplingPoints.Columns[1].ReadOnly = false;
-                _DataGridSamplingPoints.Columns[1].DefaultCellStyle.BackColor = Color.LightGreen;
-                _DataGridSamplingPoints.Columns[2].ReadOnly = false;
-                _DataGridSamplingPoints.Columns[2].DefaultCellStyle.BackColor = Color.LightGreen;
+                _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.FlowReference].Style.BackColor = Color.LightGreen;
+                _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.MfcSetpoint].Style.BackColor = Color.LightGreen;
+                _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].ReadOnly = false;
+                _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].DefaultCellStyle.BackColor = Color.LightGreen;
+                _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].ReadOnly = false;
+                _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].DefaultCellStyle.BackColor = Color.LightGreen;
 
                 if (mean0Measured == true)
                 {
@@ -707,17 +707,17 @@ namespace SFC5xxx_GuiComponents
                         {
 
                             // Add measured mean flow to the data grid.
-                            _DataGridSamplingPoints.Rows[0].Cells[1].Value = average.ToString(_FormatString, CultureInfo.InvariantCulture);
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.MfcSetpoint].Value = average.ToString(_FormatString, CultureInfo.InvariantCulture);
                             // Row 0 is fixed to the measured mean, with reference 0, and is made
                             // read-only. It is stored as an int, which CheckCellContent turns into
                             // "0" and accepts as a float.
-                            _DataGridSamplingPoints.Rows[0].Cells[1].ReadOnly = true;
-                            _DataGridSamplingPoints.Rows[0].Cells[1].Style.BackColor = System.Drawing.Color.SkyBlue;
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.MfcSetpoint].ReadOnly = true;
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.MfcSetpoint].Style.BackColor = System.Drawing.Color.SkyBlue;
 
                             // Set the reference flow of the 0-point to zero.
-                            _DataGridSamplingPoints.Rows[0].Cells[2].Value = 0;
-                            _DataGridSamplingPoints.Rows[0].Cells[2].ReadOnly = true;
-                            _DataGridSamplingPoints.Rows[0].Cells[2].Style.BackColor = System.Drawing.Color.SkyBlue;
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.FlowReference].Value = 0;
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.FlowReference].ReadOnly = true;
+                            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.FlowReference].Style.BackColor = System.Drawing.Color.SkyBlue;
 
                             // Marks row 0 as active in the grid only. With the guard set, the
                             // grid handler does not send a setpoint, and the setpoint was already
@@ -911,12 +911,12 @@ namespace SFC5xxx_GuiComponents
             // The active calibration index is written back after SaveCalibration.
             _Connector.Device.ActiveCalibration = activeCalibration;
 
-            _DataGridSamplingPoints.Rows[0].Cells[2].Style.BackColor = Color.LightSlateGray;
-            _DataGridSamplingPoints.Rows[0].Cells[1].Style.BackColor = Color.LightSlateGray;
-            _DataGridSamplingPoints.Columns[1].ReadOnly = true;
-            _DataGridSamplingPoints.Columns[1].DefaultCellStyle.BackColor = Color.LightSlateGray;
-            _DataGridSamplingPoints.Columns[2].ReadOnly = true;
-            _DataGridSamplingPoints.Columns[2].DefaultCellStyle.BackColor = Color.LightSlateGray;
+            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.FlowReference].Style.BackColor = Color.LightSlateGray;
+            _DataGridSamplingPoints.Rows[0].Cells[(int)DataColumn.MfcSetpoint].Style.BackColor = Color.LightSlateGray;
+            _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].ReadOnly = true;
+            _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].DefaultCellStyle.BackColor = Color.LightSlateGray;
+            _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].ReadOnly = true;
+            _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].DefaultCellStyle.BackColor = Color.LightSlateGray;
 
             if (_Connector.Device.McbFlowLinearizationConfiguration.LinearizationType == FlowLinearizationType.none)
             {
@@ -958,7 +958,7 @@ namespace SFC5xxx_GuiComponents
         /// buffer. Exceptions are swallowed so that a failed read does not open a dialog on every
         /// tick.
         /// </summary>
-        private void MeasureReadHandler(Object e, EventArgs arg)
+        private void MeasureReadHandler(object sender, EventArgs e)
         {
             try
             {
@@ -1217,7 +1217,7 @@ namespace SFC5xxx_GuiComponents
         private void _DataGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Relies on the column index matching the DataColumn order.
-            DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
+            DataColumn column = (DataColumn)e.ColumnIndex;
 
             switch (column)
             {
@@ -1269,7 +1269,7 @@ namespace SFC5xxx_GuiComponents
             // The guard is cleared in finally, so a failed device write does not block later edits.
             try
             {
-                DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
+                DataColumn column = (DataColumn)e.ColumnIndex;
 
                 switch (column)
                 {
@@ -1336,8 +1336,7 @@ namespace SFC5xxx_GuiComponents
             {
                 if (e.KeyData == Keys.Delete)
                 {
-                    DataGridViewSelectedCellCollection selectedCells = _DataGridSamplingPoints.SelectedCells;
-                    foreach (DataGridViewCell cell in selectedCells)
+                    foreach (DataGridViewCell cell in _DataGridSamplingPoints.SelectedCells)
                     {
                         // Delete unchecks checkboxes and clears editable value cells. Read-only
                         // cells, such as an accepted zero point, keep their values.

@@ -166,9 +166,9 @@ namespace SFC5xxx_GuiComponents {
             // and CellValueChanged succeed. The text cells start as "" so every row is classified
             // Empty.
             for(int i = 0; i < _DataGridSamplingPoints.Rows.Count; i++) {
-                _DataGridSamplingPoints.Rows[i].Cells[0].Value = false;
-                _DataGridSamplingPoints.Rows[i].Cells[1].Value = "";
-                _DataGridSamplingPoints.Rows[i].Cells[2].Value = "";
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.SetpointActive].Value = false;
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.MfcSetpoint].Value = "";
+                _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.FlowReference].Value = "";
             }
             
             // Setup graph pane:
@@ -317,8 +317,8 @@ namespace SFC5xxx_GuiComponents {
                 for(int i = 0; i < currentLutConfig.SamplingPoints.Count; i++) {
                     // This can't be a SetpointActive/FlowCorrection pair since these booleans are not stored anymore.
                     // The SetpointActive shows the current flow setpoint.
-                    _DataGridSamplingPoints.Rows[i].Cells[1].Value = (scaling * currentLutConfig.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
-                    _DataGridSamplingPoints.Rows[i].Cells[2].Value = (scaling * currentLutConfig.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
+                    _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.MfcSetpoint].Value = (scaling * currentLutConfig.SamplingPoints[i].x).ToString("G6", CultureInfo.InvariantCulture);
+                    _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.FlowReference].Value = (scaling * currentLutConfig.SamplingPoints[i].y).ToString("G6", CultureInfo.InvariantCulture);
                 }
                 break;
             case FlowLinearizationType.INACTIVE:
@@ -338,11 +338,11 @@ namespace SFC5xxx_GuiComponents {
         private TypeOfCellContent CheckCellContent(int aRow, DataColumn aColumn) {
             // A null value is kept apart from an empty string, but CheckRowContent treats both
             // alike.
-            if(_DataGridSamplingPoints.Rows[(int)aRow].Cells[(int)aColumn].Value == null) {
+            if(_DataGridSamplingPoints.Rows[aRow].Cells[(int)aColumn].Value == null) {
                 return TypeOfCellContent.NULL;
             }
             else {
-                return CheckCellContent(_DataGridSamplingPoints.Rows[(int)aRow].Cells[(int)aColumn].Value.ToString());
+                return CheckCellContent(_DataGridSamplingPoints.Rows[aRow].Cells[(int)aColumn].Value.ToString());
             }
         }
 
@@ -426,7 +426,7 @@ namespace SFC5xxx_GuiComponents {
         private bool IsSetpointActive(int aRow) {
             // The cast needs a bool in column 0. The constructor and SetSetpointActiveCheckbox
             // keep it from being null.
-            if((bool)_DataGridSamplingPoints.Rows[aRow].Cells[0].Value) {
+            if((bool)_DataGridSamplingPoints.Rows[aRow].Cells[(int)DataColumn.SetpointActive].Value) {
                 return true;
             }
             return false;
@@ -441,7 +441,7 @@ namespace SFC5xxx_GuiComponents {
         private float GetFloatFromCell(int aRow, DataColumn aColumn) {
             // Only call this after CheckCellContent returned ValidFloat for the cell; otherwise
             // float.Parse throws.
-            return float.Parse(_DataGridSamplingPoints.Rows[(int)aRow].Cells[(int)aColumn].Value.ToString().Trim(), CultureInfo.InvariantCulture);
+            return float.Parse(_DataGridSamplingPoints.Rows[aRow].Cells[(int)aColumn].Value.ToString().Trim(), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -483,8 +483,8 @@ namespace SFC5xxx_GuiComponents {
         /// <summary>
         /// Update values in graph pane.
         /// </summary>
-        /// <param name="xSamplePoints">List of sampling points.</param>
-        private void UpdateGraph(System.Collections.Generic.List<LinearizationSamplingPoint> xSamplePoints) {
+        /// <param name="aSamplePoints">List of sampling points.</param>
+        private void UpdateGraph(System.Collections.Generic.List<LinearizationSamplingPoint> aSamplePoints) {
 
             // All curves are rebuilt on each call, so repeated updates do not stack.
             _GraphSamplingPoints.GraphPane.CurveList.Clear();
@@ -497,10 +497,10 @@ namespace SFC5xxx_GuiComponents {
                 _GraphSamplingPoints.GraphPane.YAxis.Title.Text = "Corrected Flow [0...1]";
             }
             else {
-                CalibInfo xCalibInfo = _Connector.Device.GetCurrentCalibInfo();
-                fullscale = xCalibInfo.FullscaleFlow;
-                _GraphSamplingPoints.GraphPane.XAxis.Title.Text = "Flow from Sensor [0..." + fullscale.ToString("G6") + " " + xCalibInfo.MediumUnit.UnitStringShort + "]";
-                _GraphSamplingPoints.GraphPane.YAxis.Title.Text = "Corrected Flow [0..." + fullscale.ToString("G6") + " " + xCalibInfo.MediumUnit.UnitStringShort + "]";
+                CalibInfo calibInfo = _Connector.Device.GetCurrentCalibInfo();
+                fullscale = calibInfo.FullscaleFlow;
+                _GraphSamplingPoints.GraphPane.XAxis.Title.Text = "Flow from Sensor [0..." + fullscale.ToString("G6") + " " + calibInfo.MediumUnit.UnitStringShort + "]";
+                _GraphSamplingPoints.GraphPane.YAxis.Title.Text = "Corrected Flow [0..." + fullscale.ToString("G6") + " " + calibInfo.MediumUnit.UnitStringShort + "]";
             }
 
             // Add diagonal graph:
@@ -516,7 +516,7 @@ namespace SFC5xxx_GuiComponents {
             // Add LUT graph:
             PointPairList pplPoints = new PointPairList();
             PointPairList pplError = new PointPairList();
-            foreach(LinearizationSamplingPoint aSamplingPoint in xSamplePoints) {
+            foreach(LinearizationSamplingPoint aSamplingPoint in aSamplePoints) {
                 pplPoints.Add(new PointPair(aSamplingPoint.x, aSamplingPoint.y));
                 // The correction curve plots the deviation y - x at each x, so the point (100,
                 // 103) is drawn at (100, 3). Points are already in the units shown in the grid and
@@ -545,7 +545,7 @@ namespace SFC5xxx_GuiComponents {
             // Makes column 0 act like a radio group: at most the given row stays checked, and -1
             // clears all. Null cells are turned into false on the way.
             for(int i = 0; i < _DataGridSamplingPoints.Rows.Count; i++) {
-                System.Windows.Forms.DataGridViewCell aCell = _DataGridSamplingPoints.Rows[i].Cells[0];
+                System.Windows.Forms.DataGridViewCell aCell = _DataGridSamplingPoints.Rows[i].Cells[(int)DataColumn.SetpointActive];
                 if(aCell.Value == null) {
                     aCell.Value = false;    // Force false instead of 'null' (e.g. by initialization).
                 }
@@ -554,8 +554,8 @@ namespace SFC5xxx_GuiComponents {
                 }
             }
             // Checked last: clearing another row runs CellValueChanged, which clears all rows.
-            if((aActiveCheckbox >= 0) && !((bool)_DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[0].Value)) {
-                _DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[0].Value = true;     // Set this check.
+            if((aActiveCheckbox >= 0) && !((bool)_DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[(int)DataColumn.SetpointActive].Value)) {
+                _DataGridSamplingPoints.Rows[aActiveCheckbox].Cells[(int)DataColumn.SetpointActive].Value = true;     // Set this check.
             }
         }
         
@@ -633,7 +633,7 @@ namespace SFC5xxx_GuiComponents {
         /// </summary>
         /// <param name="e">Event handler object.</param>
         /// <param name="arg">Event Arguments</param>
-        private void MeasureReadHandler(Object e, EventArgs arg) {
+        private void MeasureReadHandler(object sender, EventArgs e) {
             try {
                 if(_RbtnPhysical.Checked) {
                     string formatStr = FullscaleToFormatString(_Connector.Device.GetCurrentCalibInfo().FullscaleFlow);
@@ -769,17 +769,17 @@ namespace SFC5xxx_GuiComponents {
 
                     // Store changes to CPU's flash memory:
                     int activeCalibration = _Connector.Device.ActiveCalibration;
-                    int flashLocation = (int)_Connector.Device.GetLinkedFlashLocationOfSensorCalibField((uint)activeCalibration);
+                    int flashLocation = _Connector.Device.GetLinkedFlashLocationOfSensorCalibField((uint)activeCalibration);
                     _Connector.Device.SaveCalibration((uint)activeCalibration, (uint)flashLocation);
 
                     // Apply activeCalibration again to make new linearization config active.
                     _Connector.Device.ActiveCalibration = activeCalibration;
 
                     // Make stored values in data grid look ro:
-                    _DataGridSamplingPoints.Columns[1].ReadOnly = true;
-                    _DataGridSamplingPoints.Columns[1].DefaultCellStyle.BackColor = System.Drawing.Color.LightSlateGray;
-                    _DataGridSamplingPoints.Columns[2].ReadOnly = true;
-                    _DataGridSamplingPoints.Columns[2].DefaultCellStyle.BackColor = System.Drawing.Color.LightSlateGray;
+                    _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].ReadOnly = true;
+                    _DataGridSamplingPoints.Columns[(int)DataColumn.MfcSetpoint].DefaultCellStyle.BackColor = System.Drawing.Color.LightSlateGray;
+                    _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].ReadOnly = true;
+                    _DataGridSamplingPoints.Columns[(int)DataColumn.FlowReference].DefaultCellStyle.BackColor = System.Drawing.Color.LightSlateGray;
 
                     // Update label:
                     _LblLutState.Text = "Flow correction enabled, do back measurement";
@@ -887,7 +887,7 @@ namespace SFC5xxx_GuiComponents {
         /// be cleared. Cancel keeps the editor open on the bad value.
         /// </summary>
         private void _DataGrid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
-            DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
+            DataColumn column = (DataColumn)e.ColumnIndex;
             switch(column) {
             case DataColumn.SetpointActive:
                 e.Cancel = false;
@@ -911,19 +911,19 @@ namespace SFC5xxx_GuiComponents {
         /// </summary>
         private void _DataGridSamplingPoints_CurrentCellDirtyStateChanged(object sender, EventArgs e) {
             // Call _DataGridSamplingPoints_CellValueChanged if checkbox of SetpointActive will be modified directly.
-            if((_DataGridSamplingPoints.CurrentCellAddress.X == 0) && _DataGridSamplingPoints.IsCurrentCellDirty) {
+            if((_DataGridSamplingPoints.CurrentCellAddress.X == (int)DataColumn.SetpointActive) && _DataGridSamplingPoints.IsCurrentCellDirty) {
                 _DataGridSamplingPoints.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
 
         private void _DataGridSamplingPoints_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
 
-            DataColumn column = (DataColumn)Enum.ToObject(typeof(DataColumn), e.ColumnIndex);
+            DataColumn column = (DataColumn)e.ColumnIndex;
             switch(column) {
             // The setpoint's scaling follows the radio buttons, matching the units shown in the
             // grid. Unchecking sets the setpoint to 0.
             case DataColumn.SetpointActive:
-                if((bool)_DataGridSamplingPoints.Rows[e.RowIndex].Cells[0].Value) {
+                if((bool)_DataGridSamplingPoints.Rows[e.RowIndex].Cells[(int)DataColumn.SetpointActive].Value) {
                     SetSetpointActiveCheckbox(e.RowIndex);
                     if(CheckCellContent(e.RowIndex, DataColumn.MfcSetpoint) == TypeOfCellContent.ValidFloat) {
                         if(_RbtnPhysical.Checked) {
@@ -969,13 +969,12 @@ namespace SFC5xxx_GuiComponents {
                 // 0. Handled stops the grid's own handling of the key.
                 if(e.KeyData == Keys.Delete) {
                     // All selected cells are cleared:
-                    System.Windows.Forms.DataGridViewSelectedCellCollection selectedCells = _DataGridSamplingPoints.SelectedCells;
-                    foreach(System.Windows.Forms.DataGridViewCell aCell in selectedCells) {
+                    foreach(System.Windows.Forms.DataGridViewCell aCell in _DataGridSamplingPoints.SelectedCells) {
                         if(aCell.Value != null) {
                             switch(aCell.ColumnIndex) {
-                            case 0: aCell.Value = false; break;
-                            case 1: aCell.Value = string.Empty; break;
-                            case 2: aCell.Value = string.Empty; break;
+                            case (int)DataColumn.SetpointActive: aCell.Value = false; break;
+                            case (int)DataColumn.MfcSetpoint: aCell.Value = string.Empty; break;
+                            case (int)DataColumn.FlowReference: aCell.Value = string.Empty; break;
                             default: throw new Exception("FlowRecalibrationForm._DataGridSamplingPoints_KeyDown: unknown DataColumn enum value.");
                             }
                         }
@@ -1135,7 +1134,7 @@ namespace SFC5xxx_GuiComponents {
             System.Windows.Forms.Label label5;
             System.Windows.Forms.Label label6;
             System.Windows.Forms.Label label7;
-            System.Windows.Forms.Label lblGasId;
+            System.Windows.Forms.Label lblCompany;
             System.Windows.Forms.Label label9;
             System.Windows.Forms.Label label8;
             System.Windows.Forms.Label label13;
@@ -1194,7 +1193,7 @@ namespace SFC5xxx_GuiComponents {
             label5 = new System.Windows.Forms.Label();
             label6 = new System.Windows.Forms.Label();
             label7 = new System.Windows.Forms.Label();
-            lblGasId = new System.Windows.Forms.Label();
+            lblCompany = new System.Windows.Forms.Label();
             label9 = new System.Windows.Forms.Label();
             label8 = new System.Windows.Forms.Label();
             label13 = new System.Windows.Forms.Label();
@@ -1291,15 +1290,15 @@ namespace SFC5xxx_GuiComponents {
             label7.TabIndex = 2;
             label7.Text = "Measured Flow:";
             // 
-            // lblGasId
+            // lblCompany
             // 
-            lblGasId.AutoSize = true;
-            lblGasId.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            lblGasId.Location = new System.Drawing.Point(6, 16);
-            lblGasId.Name = "label9";
-            lblGasId.Size = new System.Drawing.Size(45, 12);
-            lblGasId.TabIndex = 27;
-            lblGasId.Text = "Company";
+            lblCompany.AutoSize = true;
+            lblCompany.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblCompany.Location = new System.Drawing.Point(6, 16);
+            lblCompany.Name = "label9";
+            lblCompany.Size = new System.Drawing.Size(45, 12);
+            lblCompany.TabIndex = 27;
+            lblCompany.Text = "Company";
             // 
             // label9
             // 
@@ -1800,7 +1799,7 @@ namespace SFC5xxx_GuiComponents {
             this._GbxRecalibrationConditions.Controls.Add(this._TbxCalibCondOperator);
             this._GbxRecalibrationConditions.Controls.Add(label9);
             this._GbxRecalibrationConditions.Controls.Add(this._TbxCalibCondCompany);
-            this._GbxRecalibrationConditions.Controls.Add(lblGasId);
+            this._GbxRecalibrationConditions.Controls.Add(lblCompany);
             this._GbxRecalibrationConditions.Location = new System.Drawing.Point(364, 7);
             this._GbxRecalibrationConditions.Name = "_GbxRecalibrationConditions";
             this._GbxRecalibrationConditions.Size = new System.Drawing.Size(489, 125);

@@ -21,9 +21,7 @@ namespace SFC5xxx_GuiComponents
 
             foreach ( float vSampleValue in aSamples )
             {
-                float vV = ( float ) vSampleValue;
-
-                vSum += vV;
+                vSum += vSampleValue;
             }
 
             return vSum / aSamples.Length;
@@ -41,9 +39,7 @@ namespace SFC5xxx_GuiComponents
 
                 foreach ( float vSampleValue in aSamples )
                 {
-                    float vX = ( float ) vSampleValue;
-
-                    vTmpSum += ( vX - vMean ) * ( vX - vMean );
+                    vTmpSum += ( vSampleValue - vMean ) * ( vSampleValue - vMean );
                 }
 
                 // Divides by n - 1 (sample deviation), e.g. {1, 2, 3}: squares sum to 2, 2 / 2 =
