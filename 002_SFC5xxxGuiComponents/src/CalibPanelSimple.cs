@@ -60,11 +60,11 @@ namespace SFC5xxx_GuiComponents
                     _LblRecalibPressure.Text = "-";
                     _LblRecalibAccuracy.Text = "-";
                     int nFlashLocations = _Connector.Device.NumberOfFlashLocations;
-                    for (int xi = 0; xi < nFlashLocations; xi++ )
+                    for (int flashLocation = 0; flashLocation < nFlashLocations; flashLocation++ )
                     {
                         FlashLocationControlSimple flc;
                         try {
-                           flc = new FlashLocationControlSimple(_Connector.Device, xi, _AvailableContextMenuItems);
+                           flc = new FlashLocationControlSimple(_Connector.Device, flashLocation, _AvailableContextMenuItems);
                         }
                         catch (SFC5xxxException ex) when (ex.ErrorCode == 51) 
                         {
@@ -87,8 +87,7 @@ namespace SFC5xxx_GuiComponents
 
                     // -1 means no calibration is loaded and running. The labels on the right then
                     // keep the "-" set above.
-                    int activeCalibration = _Connector.Device.ActiveCalibration;
-                    if (activeCalibration != -1)
+                    if (_Connector.Device.ActiveCalibration != -1)
                     {
                         CalibInfo cInfo = _Connector.Device.GetCurrentCalibInfo();
                         _LblGas.Text = cInfo.MediumDescription;
@@ -283,7 +282,7 @@ namespace SFC5xxx_GuiComponents
                             //Change settings to new calibration.
                             _Connector.Device.McbMediumDescription = calibInfo.MediumDescription;
                             _Connector.Device.McbMediumId = calibInfo.MediumId;
-                            _Connector.Device.McbFullscaleFlow = (float)calibInfo.FullscaleFlow;
+                            _Connector.Device.McbFullscaleFlow = calibInfo.FullscaleFlow;
                             _Connector.Device.McbMediumUnit = calibInfo.MediumUnit;
 
                             if (_Connector.Device.IsFirmwareOnDeviceNewerThan(1, 2))
@@ -389,7 +388,7 @@ namespace SFC5xxx_GuiComponents
                             calibInfo = frmModifyCalibInfo.CalibrationInfo;
                             _Connector.Device.McbMediumId = calibInfo.MediumId;
                             _Connector.Device.McbMediumDescription = calibInfo.MediumDescription;
-                            _Connector.Device.McbFullscaleFlow = (float)calibInfo.FullscaleFlow;
+                            _Connector.Device.McbFullscaleFlow = calibInfo.FullscaleFlow;
                             _Connector.Device.McbMediumUnit = calibInfo.MediumUnit;
 
                             if (_Connector.Device.IsFirmwareOnDeviceNewerThan(1, 2))

@@ -231,7 +231,7 @@ namespace SFC5xxx_GuiComponents
         {
             try
             {
-                Version lTemp;
+                Version lVersion;
                 string lTitleStr;
 
                 // handle disconnect
@@ -240,9 +240,9 @@ namespace SFC5xxx_GuiComponents
                     case AppEventNotifier.AppEventType.DeviceConnected:
                     case AppEventNotifier.AppEventType.DeviceSettingsChanged:
                         // Update Title
-                        lTemp = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
-                        lTitleStr = " V" + lTemp.Major + "." + lTemp.Minor.ToString().PadLeft(2, '0'); 
-                        if (lTemp.Revision != 0)
+                        lVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+                        lTitleStr = " V" + lVersion.Major + "." + lVersion.Minor.ToString().PadLeft(2, '0'); 
+                        if (lVersion.Revision != 0)
                         {
                             lTitleStr += "  DEBUG STATE  ";
                         }
@@ -258,10 +258,10 @@ namespace SFC5xxx_GuiComponents
 
                     case AppEventNotifier.AppEventType.DeviceWillDisconnect:
                         // Update Title
-                        lTemp = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+                        lVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
 
-                        lTitleStr = " V" + lTemp.Major + "." + lTemp.Minor.ToString().PadLeft(2, '0'); ;                       
-                        if (lTemp.Revision != 0)
+                        lTitleStr = " V" + lVersion.Major + "." + lVersion.Minor.ToString().PadLeft(2, '0');                       
+                        if (lVersion.Revision != 0)
                         {
                             lTitleStr += "  DEBUG STATE  ";
                         }

@@ -134,14 +134,13 @@ namespace SFC5xxx_GuiComponents
                     }
 
                     // Show/hide temporary selection
-                    SFC5xxxToolTip toolTipSource = _ToolTipSource;
                     // The label and tooltip change with the mode, so the user can see whether a
                     // change survives a device reset.
                     switch (_SelectionMode)
                     {
                         case (SelectionMode.VolatileSelect):
                             _LblSetpointSource.Text = "Setpoint Source (volatile setting)";
-                            toolTipSource.SetToolTip(_CbxSetpointSource,
+                            _ToolTipSource.SetToolTip(_CbxSetpointSource,
                                 "Select the setpoint input source here. This setting is\n" +
                                 "volatile and will be revertet after the next reset. \n" +
                                 "Note: modification of the setpoint configuration of the\n" +
@@ -151,7 +150,7 @@ namespace SFC5xxx_GuiComponents
                         case (SelectionMode.PermanentSelect):
                         default:
                             _LblSetpointSource.Text = "Setpoint Source";
-                            toolTipSource.SetToolTip(_CbxSetpointSource,
+                            _ToolTipSource.SetToolTip(_CbxSetpointSource,
                                 "Select the setpoint input source here. This setting\n" +
                                 "persists after a device reset.");
                             break;
@@ -305,7 +304,7 @@ namespace SFC5xxx_GuiComponents
             // Each list item is a SetpointSource enum value, and the box shows its description
             // text instead of the enum name.
             Melmevan.SHDLC.SFC5xxx.SetpointSource actualSetpoint = (Melmevan.SHDLC.SFC5xxx.SetpointSource)e.ListItem;
-            e.Value = actualSetpoint.GetDescription(); ;
+            e.Value = actualSetpoint.GetDescription();
         }
 
 
