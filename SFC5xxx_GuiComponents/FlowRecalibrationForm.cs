@@ -511,7 +511,7 @@ namespace SFC5xxx_GuiComponents {
             pplIdeal.Add(new PointPair(-0.05 * fullscale, -0.05 * fullscale));
             pplIdeal.Add(new PointPair(1.05 * fullscale, 1.05 * fullscale));
             LineItem aLineIdeal = this._GraphSamplingPoints.GraphPane.AddCurve("Ideal Curve", pplIdeal, System.Drawing.Color.Blue, SymbolType.None);
-            aLineIdeal.Line.Width = (float)1;
+            aLineIdeal.Line.Width = 1;
 
             // Add LUT graph:
             PointPairList pplPoints = new PointPairList();
@@ -526,11 +526,11 @@ namespace SFC5xxx_GuiComponents {
             
             // Sampling points graph:
             LineItem aLineLut = this._GraphSamplingPoints.GraphPane.AddCurve("LUT Curve", pplPoints, System.Drawing.Color.Green, SymbolType.XCross);
-            aLineLut.Line.Width = (float)2;
+            aLineLut.Line.Width = 2;
 
             // Error graph:
             LineItem aLineError = this._GraphSamplingPoints.GraphPane.AddCurve("Correction Curve", pplError, System.Drawing.Color.Red, SymbolType.XCross);
-            aLineError.Line.Width = (float)2;
+            aLineError.Line.Width = 2;
 
             // Recalc and redraw graph:
             this._GraphSamplingPoints.GraphPane.AxisChange();

@@ -451,21 +451,21 @@ namespace SFC5xxx_GuiComponents
                     // convp sums conductances: Rn is always included, and each Rsel resistor
                     // counts only when its Sel flag is set. Example: Rn=10 with Sel1 set and
                     // Rsel1=10 gives convp=0.2, so convg is 5 (the two resistors in parallel).
-                    float convp = (float)1.0 / valveAmplifierConfig.Rn;
-                    if (valveAmplifierSettings.Sel3) { convp += (float)1.0 / valveAmplifierConfig.Rsel3; }
-                    if (valveAmplifierSettings.Sel2) { convp += (float)1.0 / valveAmplifierConfig.Rsel2; }
-                    if (valveAmplifierSettings.Sel1) { convp += (float)1.0 / valveAmplifierConfig.Rsel1; }
-                    float convg = (float)1.0 / convp;
+                    float convp = 1.0f / valveAmplifierConfig.Rn;
+                    if (valveAmplifierSettings.Sel3) { convp += 1.0f / valveAmplifierConfig.Rsel3; }
+                    if (valveAmplifierSettings.Sel2) { convp += 1.0f / valveAmplifierConfig.Rsel2; }
+                    if (valveAmplifierSettings.Sel1) { convp += 1.0f / valveAmplifierConfig.Rsel1; }
+                    float convg = 1.0f / convp;
                         
                     // Klsb scales the shunt resistance by 1/3.3 and by (1 + Rfb/convg), where
                     // convg is the parallel resistance found above. Example: Rshunt=1, Rfb=1 and
                     // convg=1 give Klsb = (1/3.3)*2 ≈ 0.606.
-                    float Klsb = (valveAmplifierConfig.Rshunt / (float)3.3) * ((float)1.0 + valveAmplifierConfig.Rfb / convg);
+                    float Klsb = (valveAmplifierConfig.Rshunt / 3.3f) * (1.0f + valveAmplifierConfig.Rfb / convg);
                     float Avf = Klsb * valveAmplifierSettings.SoftGain;
                     // The range is the reciprocal of the gain product, so a SoftGain or Klsb of
                     // zero gives an infinite range. Continuing the example with SoftGain=1 gives a
                     // range of about 1.65.
-                    float maxCurrent = ((float)1.0 / Avf);
+                    float maxCurrent = (1.0f / Avf);
                     return maxCurrent;
                 }
                 case SignalType.UserDefined1:
